@@ -124,7 +124,7 @@ namespace FenvaRix
             // to the image bounds, so a 300x200 skin over a 250x200 PNG yields a 250x200 bitmap.
             // KiCut returns null when the start point is outside the image, and new Bitmap(null)
             // then throws.
-            TempBmp                     = new Bitmap(KiCut(new Bitmap(filename2), 0, 0, FrmWidth, FrmHeight));
+            TempBmp                     = new Bitmap(KiCut(new Bitmap(filename2.Replace('\\', Path.DirectorySeparatorChar)), 0, 0, FrmWidth, FrmHeight));
             // The top-left pixel's colour becomes transparent across the whole bitmap.
             TempBmp.MakeTransparent(TempBmp.GetPixel(0, 0));
             return;

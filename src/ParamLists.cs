@@ -18,6 +18,7 @@ namespace FenvaRix
         public static string RegistName;
         public static string ProductID;
         public static string ProdectName;
+        public static string PROGRAM_NAME { get { return ProdectName; } }
         public static string Version;
         public static string CreateTime;
         public static string VersionType;

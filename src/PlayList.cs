@@ -5,7 +5,6 @@ using FenvaRix.Properties;
 using CSharpWin.Win32;
 using CSharpWin.Win32.Struct;
 using System.Drawing.Imaging;
-using FenvaRix.win32;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;

@@ -18,6 +18,11 @@ namespace FenvaRix
             public const int REGISTER_STATUS_CANNOTREGISTER = 10004;
         }
 
+        public enum RegistStatus
+        {
+            AuthorSuccess = NativeConstants.REGISTER_STATUS_REGISTERED
+        }
+
 
         public class NativeMethods
         {

@@ -153,7 +153,7 @@ namespace FenvaRix
             {
                 if (File.Exists(PicPathStr[i]))
                 {
-                    PicArray[i] = new Bitmap(PicPathStr[i]);
+                    PicArray[i] = new Bitmap(PicPathStr[i].Replace('\\', Path.DirectorySeparatorChar));
                 }
             }
             return true;

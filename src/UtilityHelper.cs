@@ -503,9 +503,8 @@ namespace FenvaRix
                 sa.Add(ItemArray);
                 // Each step advances by the managed marshaled size of T, which must match the
                 // native element stride or every element after the first is read from the wrong
-                // offset. ToInt32 truncates a 64-bit address, so this walk only holds when the
-                // process runs 32-bit.
-                p = new IntPtr(p.ToInt32() + Marshal.SizeOf(typeof(T)));
+                // offset. ToInt64 keeps the whole address in 32-bit and 64-bit processes alike.
+                p = new IntPtr(p.ToInt64() + Marshal.SizeOf(typeof(T)));
             }
             return sa;
         }
