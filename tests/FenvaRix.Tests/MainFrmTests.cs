@@ -1,0 +1,199 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace FenvaRix.Tests
+{
+    public class MainFrmTests
+    {
+        private static PlayList List(MainFrm frm)
+        {
+            return Ui.Find<PlayList>(frm, "playList");
+        }
+
+        private static void Check(MainFrm frm, string radio)
+        {
+            Ui.Mouse(Ui.Find<RadioButton>(frm, radio), "OnMouseUp", 2, 2);
+        }
+
+        [Fact]
+        public void AddedFilesStartTheFirstAndGiveTheBarItsLength()
+        {
+            MainFrm frm = Ui.NewMainFrm();
+            PlayList list = List(frm);
+            string a = Ui.TempFile("a.png"), b = Ui.TempFile("b.jpg", 40, 20), video = Ui.TempFile("c.avi");
+
+            string log = Ui.Stderr(() =>
+            {
+                list.Add(a, null);
+                list.Add(b, null);
+                list.Add(video, null);
+                list.Add(Path.Combine(Path.GetTempPath(), "missing.png"), null);
+            });
+
+            Assert.Equal(3, list.ItemCount);
+            Assert.Equal(new[] { a, b, video }, Enumerable.Range(0, 3).Select(list.GetItemCaption));
+            Assert.Equal("VideoCaptureSelectSource 4 " + a + "\n", log);
+            Assert.Equal("a.png", Ui.Find<Label>(frm, "PlayName_Lab").Text);
+            Assert.Equal(10, Ui.Field(Ui.Find<PlayProgressBar>(frm, "Play_Bar"), "_VideoDuration"));
+            frm.Close();
+        }
+
+        [Fact]
+        public void PlayButtonTogglesPlaybackAndTheLabel()
+        {
+            MainFrm frm = Ui.NewMainFrm();
+            List(frm).Add(Ui.TempFile("a.png"), null);
+            XuImageButton play = Ui.Find<XuImageButton>(frm, "Play_Btn");
+            Label name = Ui.Find<Label>(frm, "PlayName_Lab");
+
+            Ui.Call(play, "OnClick", EventArgs.Empty);
+            Assert.Equal("", name.Text);
+            Ui.Call(play, "OnClick", EventArgs.Empty);
+            Assert.Equal("a.png", name.Text);
+            frm.Close();
+        }
+
+        [Fact]
+        public void DeleteSelectsTheNeighbourAndClearEmptiesTheList()
+        {
+            MainFrm frm = Ui.NewMainFrm();
+            PlayList list = List(frm);
+            string a = Ui.TempFile("a.png"), b = Ui.TempFile("b.png"), c = Ui.TempFile("c.png");
+            list.Add(a, null);
+            list.Add(b, null);
+            list.Add(c, null);
+            Control[] panels = list.Controls.OfType<PalyPanel>().ToArray();
+
+            // Right-click the last item, then its menu's Delete: the one above it is selected.
+            Ui.Mouse(panels[2], "OnMouseDown", 5, 5, MouseButtons.Right);
+            ((ContextMenuStrip)Ui.Field(list, "DeleteMenu")).Items[0].PerformClick();
+            Assert.Equal(2, list.ItemCount);
+            Assert.Null(list.GetItemCaption(2));
+            Assert.Equal(2, ((PalyPanel)panels[1]).Panelstate);
+
+            // Deleting the playing first item moves playback to the new first item.
+            Ui.Mouse(panels[0], "OnMouseDown", 5, 5, MouseButtons.Right);
+            string log = Ui.Stderr(() => ((ContextMenuStrip)Ui.Field(list, "DeleteMenu")).Items[0].PerformClick());
+            Assert.Equal(b, list.GetItemCaption(0));
+            Assert.Equal("VideoCaptureSelectSource 4 " + b + "\n", log);
+
+            frm.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First().DropDownItems[1].PerformClick();
+            Assert.Equal(0, list.ItemCount);
+            Assert.Equal("", Ui.Find<Label>(frm, "PlayName_Lab").Text);
+            frm.Close();
+        }
+
+        [Fact]
+        public void APictureAtItsTimeFollowsThePlaySetting()
+        {
+            MainFrm frm = Ui.NewMainFrm();
+            PlayList list = List(frm);
+            string a = Ui.TempFile("a.png"), b = Ui.TempFile("b.png");
+            list.Add(a, null);
+            list.Add(b, null);
+            list.PicTime = 1;
+
+            Check(frm, "PlayAll_Rad");
+            Assert.Equal(2, list.PlaySetId);
+            Assert.Equal("VideoCaptureSelectSource 4 " + b + "\n", Ui.Stderr(() => Ui.Pump(1300)));
+            Assert.Equal("VideoCaptureSelectSource 4 " + a + "\n", Ui.Stderr(() => Ui.Pump(1100)));
+
+            Check(frm, "Repeat_Rad");
+            Assert.False(Ui.Find<RadioButton>(frm, "PlayAll_Rad").Checked);
+            Assert.Equal("VideoCaptureSelectSource 4 " + a + "\n", Ui.Stderr(() => Ui.Pump(1100)));
+
+            Check(frm, "PlayOnce_Rad");
+            Assert.Equal("", Ui.Stderr(() => Ui.Pump(1300)));
+            Assert.Equal("", Ui.Find<Label>(frm, "PlayName_Lab").Text);
+            frm.Close();
+        }
+
+        [Fact]
+        public void ThePictureTimeSliderSetsPicTime()
+        {
+            MainFrm frm = Ui.NewMainFrm();
+            PlayList list = List(frm);
+            Ui.Call(Ui.Find<XuImageButton>(frm, "PicTime_Btn"), "OnClick", EventArgs.Empty);
+            PlayPicTimeSet popup = (PlayPicTimeSet)Ui.Field(frm, "PicTimeSet");
+            Assert.True(popup.Visible);
+
+            // Drag the thumb (at 10 of 100) to the end of the bar.
+            System.Drawing.Rectangle thumb = (System.Drawing.Rectangle)Ui.Field(popup.CustBar, "BtnRect");
+            Ui.Mouse(popup.CustBar, "OnMouseDown", thumb.Left + 2, 5);
+            Ui.Mouse(popup.CustBar, "OnMouseMove", thumb.Left + 1000, 5);
+            Ui.Mouse(popup.CustBar, "OnMouseUp", thumb.Left + 1000, 5);
+            Assert.Equal(100, list.PicTime);
+            popup.Close();
+            frm.Close();
+        }
+
+        [Fact]
+        public void VideoEndMessageEndsAVideoItem()
+        {
+            MainFrm frm = Ui.NewMainFrm();
+            PlayList list = List(frm);
+            string video = Ui.TempFile("c.avi"), b = Ui.TempFile("b.png");
+            Ui.Stderr(() => list.Add(video, null));
+            list.Add(b, null);
+            Assert.Equal(30, Ui.Field(Ui.Find<PlayProgressBar>(frm, "Play_Bar"), "_VideoDuration"));
+            Check(frm, "PlayAll_Rad");
+
+            string log = Ui.Stderr(() => Ui.Send(frm, VideoCaptureDLL.CM_VIDEO_END));
+            Assert.Equal("VideoCaptureSelectSource 4 " + b + "\n", log);
+
+            Ui.Send(frm, VideoCaptureDLL.CM_VIDEO_ABORT);
+            Assert.Equal("", Ui.Find<Label>(frm, "PlayName_Lab").Text);
+            frm.Close();
+        }
+
+        [Fact]
+        public void TheDesktopAreaFrameSelectsItsBounds()
+        {
+            MainFrm frm = Ui.NewMainFrm();
+            ToolStripMenuItem item = (ToolStripMenuItem)frm.MainMenuStrip.Items[1];
+            ToolStripItem area = item.DropDownItems[0];
+            SizeForm frame = null;
+
+            string log = Ui.Stderr(() =>
+            {
+                area.PerformClick();
+                Ui.Pump();
+                frame = Application.OpenForms.OfType<SizeForm>().Single();
+                frame.Location = new System.Drawing.Point(100, 50);
+                frame.Size = new System.Drawing.Size(300, 200);
+                Ui.Pump();
+            });
+
+            Assert.Contains("VideoCaptureSelectSource 5 area ", log);
+            Assert.Contains("VideoCaptureSelectSource 5 area 100 50 480 480\n", log);
+            Assert.EndsWith("VideoCaptureSelectSource 5 area 100 50 300 200\n", log);
+            area.PerformClick();
+            Assert.True(frame.IsDisposed);
+            frm.Close();
+        }
+
+        [Fact]
+        public void DraggingAnItemReordersTheList()
+        {
+            MainFrm frm = Ui.NewMainFrm();
+            PlayList list = List(frm);
+            string a = Ui.TempFile("a.png"), b = Ui.TempFile("b.png"), c = Ui.TempFile("c.png");
+            list.Add(a, null);
+            list.Add(b, null);
+            list.Add(c, null);
+            PalyPanel first = list.Controls.OfType<PalyPanel>().First();
+
+            // Press on the first item, move down into the lower half of the third, release.
+            Ui.Send(first, 0x201, 0, 10 << 16 | 10, "DefWndProc");
+            Ui.Send(first, 0x200, 0, 60 << 16 | 10, "DefWndProc");
+            Ui.Send(first, 0x200, 0, 140 << 16 | 10, "DefWndProc");
+            Ui.Send(first, 0x202, 0, 140 << 16 | 10, "DefWndProc");
+
+            Assert.Equal(new[] { b, c, a }, Enumerable.Range(0, 3).Select(list.GetItemCaption));
+            frm.Close();
+        }
+    }
+}
