@@ -4,7 +4,7 @@ using Microsoft.Win32;
 namespace FenvaRix
 {
     /// <summary>
-    /// Reads and writes string values under one registry root ("CURRENT_USER" or "LOCAL_MACHINE").
+    /// Reads and writes string values under a registry root; the program uses "CURRENT_USER".
     /// </summary>
     public class RegistryKeys
     {
@@ -12,17 +12,11 @@ namespace FenvaRix
 
         public RegistryKeys(string RootName)
         {
-            switch (RootName)
+            if (RootName != "CURRENT_USER")
             {
-                case "CURRENT_USER":
-                    RootKey = Registry.CurrentUser;
-                    break;
-                case "LOCAL_MACHINE":
-                    RootKey = Registry.LocalMachine;
-                    break;
-                default:
-                    throw new ArgumentException("Unknown registry root: " + RootName);
+                throw new ArgumentException("Unknown registry root: " + RootName);
             }
+            RootKey = Registry.CurrentUser;
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace CSharpWin.Win32
 {
-    public class ImageDc : IDisposable
+    public class ImageDc
     {
         private GCHandle _handle;
 
@@ -26,12 +26,6 @@ namespace CSharpWin.Win32
         internal static ImageDc FromHdc(IntPtr hdc)
         {
             return (ImageDc)GCHandle.FromIntPtr(hdc).Target;
-        }
-
-        public void Dispose()
-        {
-            Bitmap.Dispose();
-            _handle.Free();
         }
     }
 }
