@@ -45,7 +45,14 @@ namespace FenvaRix
             }
             PicTimeSet.SetValueChang += new PlayPicTimeSet.SetValueChangDel(PicTimeSet_SetValueChang);
             components.Add(PicTimeSet);
+            SetSkinLang();
+        }
 
+        /// <summary>
+        /// 皮肤与语言：构造时与消息 1544 时
+        /// </summary>
+        private void SetSkinLang()
+        {
             Fun.SetRangFrm(this);
             TElementObject Object_Element = new TElementObject();
             Object_Element.CurrLangStr = "en_us";
@@ -110,11 +117,7 @@ namespace FenvaRix
             //对引擎发来的多语言控制的消息进行处理
             if (m.Msg == 1544)
             {
-                Fun.SetRangFrm(this);
-                TElementObject Object_Element = new TElementObject();
-                Object_Element.CurrLangStr = "en_us";
-                Object_Element.ActiveFrm = this;
-                Fun.ChangLang(this, "");
+                SetSkinLang();
                 return;
             }
             switch (m.Msg)

@@ -13,6 +13,19 @@ namespace FenvaRix.Tests
             return Ui.Find<PlayList>(frm, "playList");
         }
 
+        /// <summary>
+        /// Makes the named pictures and adds them to the list in that order.
+        /// </summary>
+        private static string[] AddPictures(PlayList list, params string[] names)
+        {
+            string[] paths = names.Select(n => Ui.TempFile(n)).ToArray();
+            foreach (string path in paths)
+            {
+                list.Add(path, null);
+            }
+            return paths;
+        }
+
         private static void Check(MainFrm frm, string radio)
         {
             Ui.Mouse(Ui.Find<RadioButton>(frm, radio), "OnMouseUp", 2, 2);
@@ -45,7 +58,7 @@ namespace FenvaRix.Tests
         public void PlayButtonTogglesPlaybackAndTheLabel()
         {
             MainFrm frm = Ui.NewMainFrm();
-            List(frm).Add(Ui.TempFile("a.png"), null);
+            AddPictures(List(frm), "a.png");
             XuImageButton play = Ui.Find<XuImageButton>(frm, "Play_Btn");
             Label name = Ui.Find<Label>(frm, "PlayName_Lab");
 
@@ -61,10 +74,8 @@ namespace FenvaRix.Tests
         {
             MainFrm frm = Ui.NewMainFrm();
             PlayList list = List(frm);
-            string a = Ui.TempFile("a.png"), b = Ui.TempFile("b.png"), c = Ui.TempFile("c.png");
-            list.Add(a, null);
-            list.Add(b, null);
-            list.Add(c, null);
+            string[] files = AddPictures(list, "a.png", "b.png", "c.png");
+            string a = files[0], b = files[1], c = files[2];
             Control[] panels = list.Controls.OfType<PalyPanel>().ToArray();
 
             // Right-click the last item, then its menu's Delete: the one above it is selected.
@@ -91,9 +102,8 @@ namespace FenvaRix.Tests
         {
             MainFrm frm = Ui.NewMainFrm();
             PlayList list = List(frm);
-            string a = Ui.TempFile("a.png"), b = Ui.TempFile("b.png");
-            list.Add(a, null);
-            list.Add(b, null);
+            string[] files = AddPictures(list, "a.png", "b.png");
+            string a = files[0], b = files[1];
             list.PicTime = 1;
 
             Check(frm, "PlayAll_Rad");
@@ -180,10 +190,8 @@ namespace FenvaRix.Tests
         {
             MainFrm frm = Ui.NewMainFrm();
             PlayList list = List(frm);
-            string a = Ui.TempFile("a.png"), b = Ui.TempFile("b.png"), c = Ui.TempFile("c.png");
-            list.Add(a, null);
-            list.Add(b, null);
-            list.Add(c, null);
+            string[] files = AddPictures(list, "a.png", "b.png", "c.png");
+            string a = files[0], b = files[1], c = files[2];
             PalyPanel first = list.Controls.OfType<PalyPanel>().First();
 
             // Press on the first item, move down into the lower half of the third, release.
