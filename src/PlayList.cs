@@ -718,7 +718,7 @@ namespace FenvaRix
                     TempPan.BtnType = 1;
                     if (PlayStop != null)
                     {
-                        PlayStop(PlayPan.Caption, true);
+                        PlayStop(TempPan.Caption, true);
                     }
                     // A different panel, or one whose playback ended, is opened from the start.
                     // The same panel paused mid-way (IsPlayFini false) is only resumed.
@@ -1117,6 +1117,10 @@ namespace FenvaRix
                     PlayPan.Invalidate();
                     OldPanel = PlayPan;
                     this.ScrollControlIntoView(PlayPan);
+                    if (PlayStop != null)
+                    {
+                        PlayStop(PlayPan.Caption, true);
+                    }
                     playview(PlayPan);
                     break;
             }

@@ -55,10 +55,11 @@ namespace FenvaRix.Tests
         }
 
         [Fact]
-        public void PlayButtonTogglesPlaybackAndTheLabel()
+        public void PlayButtonsTogglePlaybackAndTheLabel()
         {
             MainFrm frm = Ui.NewMainFrm();
-            AddPictures(List(frm), "a.png");
+            PlayList list = List(frm);
+            AddPictures(list, "a.png", "d.swf");
             XuImageButton play = Ui.Find<XuImageButton>(frm, "Play_Btn");
             Label name = Ui.Find<Label>(frm, "PlayName_Lab");
 
@@ -66,6 +67,16 @@ namespace FenvaRix.Tests
             Assert.Equal("", name.Text);
             Ui.Call(play, "OnClick", EventArgs.Empty);
             Assert.Equal("a.png", name.Text);
+
+            // The Flash item's own button, pressed while a.png plays.
+            PalyPanel flash = list.Controls.OfType<PalyPanel>().Last();
+            flash.Refresh();
+            System.Drawing.Rectangle button = (System.Drawing.Rectangle)Ui.Field(list, "BtnRect");
+            Ui.Mouse(flash, "OnMouseMove", button.X + 5, button.Y + 5);
+            Ui.Mouse(flash, "OnMouseDown", button.X + 5, button.Y + 5);
+            Ui.Mouse(flash, "OnMouseUp", button.X + 5, button.Y + 5);
+            Assert.Equal("d.swf", name.Text);
+            Assert.True(Ui.Find<PlayProgressBar>(frm, "Play_Bar").ClickEnabled);
             frm.Close();
         }
 
@@ -106,18 +117,20 @@ namespace FenvaRix.Tests
             string a = files[0], b = files[1];
             list.PicTime = 1;
 
+            Label name = Ui.Find<Label>(frm, "PlayName_Lab");
+
             Check(frm, "PlayAll_Rad");
             Assert.Equal(2, list.PlaySetId);
-            Assert.Equal("VideoCaptureSelectSource 4 " + b + "\n", Ui.Stderr(() => Ui.Pump(1300)));
-            Assert.Equal("VideoCaptureSelectSource 4 " + a + "\n", Ui.Stderr(() => Ui.Pump(1100)));
+            Assert.Equal("VideoCaptureSelectSource 4 " + b + "\n", Ui.Stderr(() => Ui.PumpUntil(() => name.Text == "b.png")));
+            Assert.Equal("VideoCaptureSelectSource 4 " + a + "\n", Ui.Stderr(() => Ui.PumpUntil(() => name.Text == "a.png")));
 
             Check(frm, "Repeat_Rad");
             Assert.False(Ui.Find<RadioButton>(frm, "PlayAll_Rad").Checked);
-            Assert.Equal("VideoCaptureSelectSource 4 " + a + "\n", Ui.Stderr(() => Ui.Pump(1100)));
+            Assert.Equal("VideoCaptureSelectSource 4 " + a + "\n", Ui.Stderr(() => Ui.PumpUntil(() => Ui.Captured() != "")));
+            Assert.Equal("a.png", name.Text);
 
             Check(frm, "PlayOnce_Rad");
-            Assert.Equal("", Ui.Stderr(() => Ui.Pump(1300)));
-            Assert.Equal("", Ui.Find<Label>(frm, "PlayName_Lab").Text);
+            Assert.Equal("", Ui.Stderr(() => Ui.PumpUntil(() => name.Text == "")));
             frm.Close();
         }
 

@@ -75,6 +75,32 @@ namespace FenvaRix.Tests
             Call(c, method, m);
         }
 
+        /// <summary>
+        /// Pumps messages until done holds, for ten seconds at the most.
+        /// </summary>
+        public static void PumpUntil(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// What the running Stderr call has captured so far.
+        /// </summary>
+        public static string Captured()
+        {
+            using (FileStream fs = new FileStream(capture, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                return new StreamReader(fs).ReadToEnd();
+            }
+        }
+
+        private static string capture;
+
         public static void Pump(int milliseconds = 100)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
@@ -94,6 +120,7 @@ namespace FenvaRix.Tests
         public static string Stderr(Action action, int fd = 2)
         {
             string file = Path.GetTempFileName();
+            capture = file;
             int saved = dup(fd);
             using (FileStream fs = new FileStream(file, FileMode.Create))
             {
