@@ -45,19 +45,6 @@ namespace FenvaRix
             }
             PicTimeSet.SetValueChang += new PlayPicTimeSet.SetValueChangDel(PicTimeSet_SetValueChang);
             components.Add(PicTimeSet);
-            SetSkinLang();
-        }
-
-        /// <summary>
-        /// 皮肤与语言：构造时与消息 1544 时
-        /// </summary>
-        private void SetSkinLang()
-        {
-            Fun.SetRangFrm(this);
-            TElementObject Object_Element = new TElementObject();
-            Object_Element.CurrLangStr = "en_us";
-            Object_Element.ActiveFrm = this;
-            Fun.ChangLang(this, "");
         }
 
         private void MainFrm_Load(object sender, EventArgs e)
@@ -85,10 +72,9 @@ namespace FenvaRix
                 if (!Kinds.Contains(Temp.m_ClassID))
                 {
                     Kinds.Add(Temp.m_ClassID);
-                    using (Bitmap Pic = new Bitmap(Temp.m_Thumbnail))
-                    {
-                        effectSortList.Add(Temp.m_ClassName, Pic, Temp.m_ClassID);
-                    }
+                    Bitmap Pic = new Bitmap(Temp.m_Thumbnail);
+                    effectSortList.Add(Temp.m_ClassName, Pic, Temp.m_ClassID);
+                    Pic.Dispose();
                 }
             }
         }
@@ -114,12 +100,6 @@ namespace FenvaRix
 
         protected override void WndProc(ref Message m)
         {
-            //对引擎发来的多语言控制的消息进行处理
-            if (m.Msg == 1544)
-            {
-                SetSkinLang();
-                return;
-            }
             switch (m.Msg)
             {
                 case VideoCaptureDLL.CM_VIDEO_END:
@@ -153,11 +133,6 @@ namespace FenvaRix
         private void clearListToolStripMenuItem_Click(object sender, EventArgs e)
         {
             playList.ClearAll();
-        }
-
-        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            this.Close();
         }
 
         private void Play_Btn_Click(object sender, EventArgs e)
@@ -230,6 +205,18 @@ namespace FenvaRix
             return Templates;
         }
 
+        private VideoEffect.CVideoEffectTemplate GetTemplate(Guid Id)
+        {
+            foreach (VideoEffect.CVideoEffectTemplate Temp in GetTemplates())
+            {
+                if (Temp.m_ClsID == Id)
+                {
+                    return Temp;
+                }
+            }
+            return new VideoEffect.CVideoEffectTemplate();
+        }
+
         private void effectSortList_SelClick(object sender, int e, string Caption)
         {
             pictureGroup.Clear();
@@ -244,7 +231,7 @@ namespace FenvaRix
 
         private void pictureGroup_ChangPicItem(Guid e, Image g)
         {
-            VideoEffect.CVideoEffectTemplate Temp = GetTemplates().Find(T => T.m_ClsID == e);
+            VideoEffect.CVideoEffectTemplate Temp = GetTemplate(e);
             if (!listPanel.ContainEff(Temp) && VideoEffect.VideoEffectClassAdd(ref e) == 0)
             {
                 listPanel.Add(Temp, g);
@@ -276,7 +263,7 @@ namespace FenvaRix
             listPanel.Items(e).Thumbnail.Save(FileName, ImageFormat.Bmp);
             if (VideoEffect.VideoEffectTemplateSave((uint)e, ref Id, FileName) == 0)
             {
-                VideoEffect.CVideoEffectTemplate Temp = GetTemplates().Find(T => T.m_ClsID == Id);
+                VideoEffect.CVideoEffectTemplate Temp = GetTemplate(Id);
                 if (Temp.m_ClassID == effectSortList.SelClassID)
                 {
                     pictureGroup.Add(Temp.m_Thumbnail, Temp.m_ClsID, Temp.m_Name, Temp.m_bUser);

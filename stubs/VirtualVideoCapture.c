@@ -5,7 +5,6 @@
 #include <stdio.h>
 #include <stdint.h>
 #include <time.h>
-#include <unistd.h>
 
 #define VIDEO_SOURCE 2
 #define FLASH_SOURCE 3
@@ -107,9 +106,4 @@ int VideoCaptureFlashGotoFrames(int frames)
 void SetHaveWarterMark(int flags, void *bitmap, double x, double y, double width, double height)
 {
     fprintf(stderr, "SetHaveWarterMark %d %g %g %g %g\n", flags, x, y, width, height);
-}
-
-int CheckVideoFile(const char *fileName)
-{
-    return access(fileName, R_OK) == 0;
 }

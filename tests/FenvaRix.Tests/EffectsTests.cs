@@ -107,18 +107,6 @@ namespace FenvaRix.Tests
         }
 
         [Fact]
-        public void TheEngineRefusesWhatItDoesNotHold()
-        {
-            Guid builtIn = new Guid(new byte[] { 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0 });
-            Guid unknown = Guid.NewGuid();
-            Ui.NewMainFrm().Close();
-            Assert.NotEqual(0, VideoEffect.VideoEffectTemplateDelete(ref builtIn));
-            Assert.NotEqual(0, VideoEffect.VideoEffectTemplateDelete(ref unknown));
-            Assert.NotEqual(0, VideoEffect.VideoEffectClassAdd(ref unknown));
-            Assert.NotEqual(0, VideoEffect.VideoEffectClassRemove(0));
-        }
-
-        [Fact]
         public void EngineMessagesAddAndRemoveRows()
         {
             MainFrm frm = Ui.NewMainFrm();

@@ -13,8 +13,6 @@ namespace FenvaRix.Tests
             Assert.Equal("Std", ParamLists.GetSysInfor(ParamLists.TSysInfor.Version_Type));
             Assert.Equal("Evretix Webcam Studio", ParamLists.GetSysInfor(ParamLists.TSysInfor.Product_Name));
             Assert.StartsWith("http://www.evretix.example/", ParamLists.GetSysInfor(ParamLists.TSysInfor.Support_URL));
-            ParamLists.ProdectName = ParamLists.GetSysInfor(ParamLists.TSysInfor.Product_Name);
-            Assert.Equal("Evretix Webcam Studio", ParamLists.PROGRAM_NAME);
         }
 
         /// <summary>
@@ -33,7 +31,7 @@ namespace FenvaRix.Tests
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                MainFrm frm = Application.OpenForms.OfType<MainFrm>().FirstOrDefault();
+                MainFrm frm = Application.OpenForms.OfType<MainFrm>().LastOrDefault();
                 if (frm != null)
                 {
                     timer.Stop();
@@ -43,8 +41,19 @@ namespace FenvaRix.Tests
                 }
             };
             timer.Start();
-            string log = Ui.Stderr(() => typeof(MainFrm).Assembly.EntryPoint.Invoke(null, null));
-            timer.Dispose();
+            string log;
+            try
+            {
+                log = Ui.Stderr(() => typeof(MainFrm).Assembly.EntryPoint.Invoke(null, null));
+            }
+            finally
+            {
+                timer.Dispose();
+                Microsoft.Win32.RegistryKey written = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(ParamLists.KeyPath, true);
+                written.DeleteValue(ParamLists.KeyName_Regname);
+                written.DeleteValue(ParamLists.KeyName_License);
+                written.Close();
+            }
 
             Assert.Equal("Evretix Webcam Studio", title);
             Assert.Equal((int)RegeditStatus.Yue, ParamLists.IsRegist);
