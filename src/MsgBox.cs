@@ -28,12 +28,12 @@ namespace FenvaRix
         /// </summary>
         public static DialogResult Show(string Title, string Text, int Type)
         {
-            using (MsgBox Box = new MsgBox())
-            {
-                Box.Text = Title;
-                Box.Message_Lab.Text = Text;
-                return Box.ShowDialog();
-            }
+            MsgBox Box = new MsgBox();
+            Box.Text = Title;
+            Box.Message_Lab.Text = Text;
+            DialogResult Result = Box.ShowDialog();
+            Box.Dispose();
+            return Result;
         }
     }
 }

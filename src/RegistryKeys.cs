@@ -24,14 +24,14 @@ namespace FenvaRix
         /// </summary>
         public string GetRegVal(string KeyPath, string Name, string DefaultVal)
         {
-            using (RegistryKey Key = RootKey.OpenSubKey(KeyPath))
+            RegistryKey Key = RootKey.OpenSubKey(KeyPath);
+            if (Key == null)
             {
-                if (Key == null)
-                {
-                    return DefaultVal;
-                }
-                return Convert.ToString(Key.GetValue(Name, DefaultVal));
+                return DefaultVal;
             }
+            string Value = Convert.ToString(Key.GetValue(Name, DefaultVal));
+            Key.Close();
+            return Value;
         }
 
         public void CreateRegKey(string KeyPath)
@@ -41,10 +41,9 @@ namespace FenvaRix
 
         public void SetRegVal(string KeyPath, string Name, string Value)
         {
-            using (RegistryKey Key = RootKey.CreateSubKey(KeyPath))
-            {
-                Key.SetValue(Name, Value);
-            }
+            RegistryKey Key = RootKey.CreateSubKey(KeyPath);
+            Key.SetValue(Name, Value);
+            Key.Close();
         }
     }
 }

@@ -15,6 +15,9 @@ namespace FenvaRix
         private string _Caption = "";
         private bool _ShowCaption;
         private string _SetTip;
+        private bool _LabHint;
+        private Bitmap _MouNormal, _MouMouseOn, _MouMouseDown, _MouDisabled;
+        private Bitmap _MouNormalB, _MouMouseOnB, _MouMouseDownB, _MouDisabledB;
 
         public XuImageButton()
         {
@@ -34,7 +37,11 @@ namespace FenvaRix
             set { _ShowCaption = value; Invalidate(); }
         }
 
-        public bool LabHint { get; set; }
+        public bool LabHint
+        {
+            get { return _LabHint; }
+            set { _LabHint = value; }
+        }
 
         public string SetTip
         {
@@ -42,14 +49,53 @@ namespace FenvaRix
             set { _SetTip = value; toolTip1.SetToolTip(this, value); }
         }
 
-        public Bitmap MouNormal { get; set; }
-        public Bitmap MouMouseOn { get; set; }
-        public Bitmap MouMouseDown { get; set; }
-        public Bitmap MouDisabled { get; set; }
-        public Bitmap MouNormalB { get; set; }
-        public Bitmap MouMouseOnB { get; set; }
-        public Bitmap MouMouseDownB { get; set; }
-        public Bitmap MouDisabledB { get; set; }
+        public Bitmap MouNormal
+        {
+            get { return _MouNormal; }
+            set { _MouNormal = value; Invalidate(); }
+        }
+
+        public Bitmap MouMouseOn
+        {
+            get { return _MouMouseOn; }
+            set { _MouMouseOn = value; Invalidate(); }
+        }
+
+        public Bitmap MouMouseDown
+        {
+            get { return _MouMouseDown; }
+            set { _MouMouseDown = value; Invalidate(); }
+        }
+
+        public Bitmap MouDisabled
+        {
+            get { return _MouDisabled; }
+            set { _MouDisabled = value; Invalidate(); }
+        }
+
+        public Bitmap MouNormalB
+        {
+            get { return _MouNormalB; }
+            set { _MouNormalB = value; Invalidate(); }
+        }
+
+        public Bitmap MouMouseOnB
+        {
+            get { return _MouMouseOnB; }
+            set { _MouMouseOnB = value; Invalidate(); }
+        }
+
+        public Bitmap MouMouseDownB
+        {
+            get { return _MouMouseDownB; }
+            set { _MouMouseDownB = value; Invalidate(); }
+        }
+
+        public Bitmap MouDisabledB
+        {
+            get { return _MouDisabledB; }
+            set { _MouDisabledB = value; Invalidate(); }
+        }
 
         private void XuImageButton_Paint(object sender, PaintEventArgs e)
         {

@@ -51,10 +51,9 @@ namespace CSharpWin.Win32
         public static bool BitBlt(IntPtr hdcDest, int nXDest, int nYDest, int nWidth, int nHeight,
             IntPtr hdcSrc, int nXSrc, int nYSrc, CopyPixelOperation dwRop)
         {
-            using (Graphics g = Graphics.FromImage(ImageDc.FromHdc(hdcDest).Bitmap))
-            {
-                g.CopyFromScreen(nXSrc, nYSrc, nXDest, nYDest, new Size(nWidth, nHeight), dwRop);
-            }
+            Graphics g = Graphics.FromImage(ImageDc.FromHdc(hdcDest).Bitmap);
+            g.CopyFromScreen(nXSrc, nYSrc, nXDest, nYDest, new Size(nWidth, nHeight), dwRop);
+            g.Dispose();
             return true;
         }
     }
