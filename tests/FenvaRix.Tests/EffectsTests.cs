@@ -28,16 +28,9 @@ namespace FenvaRix.Tests
             Ui.Mouse(Kinds(frm).Single(c => ((DouPanel)c).Caption == caption), "OnMouseUp", 5, 5);
         }
 
-        /// <summary>
-        /// Presses and releases a row's button, whose place the last paint worked out.
-        /// </summary>
         private static void PressRowButton(MainFrm frm, DouPanel row, string rect)
         {
-            row.Refresh();
-            System.Drawing.Rectangle r = (System.Drawing.Rectangle)Ui.Field(Ui.Find<ListPanel>(frm, "listPanel"), rect);
-            Ui.Mouse(row, "OnMouseMove", r.X + 5, r.Y + 5);
-            Ui.Mouse(row, "OnMouseDown", r.X + 5, r.Y + 5);
-            Ui.Mouse(row, "OnMouseUp", r.X + 5, r.Y + 5);
+            Ui.PressButton(row, Ui.Find<ListPanel>(frm, "listPanel"), rect);
         }
 
         [Fact]

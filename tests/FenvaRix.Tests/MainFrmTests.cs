@@ -69,12 +69,7 @@ namespace FenvaRix.Tests
             Assert.Equal("a.png", name.Text);
 
             // The Flash item's own button, pressed while a.png plays.
-            PalyPanel flash = list.Controls.OfType<PalyPanel>().Last();
-            flash.Refresh();
-            System.Drawing.Rectangle button = (System.Drawing.Rectangle)Ui.Field(list, "BtnRect");
-            Ui.Mouse(flash, "OnMouseMove", button.X + 5, button.Y + 5);
-            Ui.Mouse(flash, "OnMouseDown", button.X + 5, button.Y + 5);
-            Ui.Mouse(flash, "OnMouseUp", button.X + 5, button.Y + 5);
+            Ui.PressButton(list.Controls.OfType<PalyPanel>().Last(), list, "BtnRect");
             Assert.Equal("d.swf", name.Text);
             Assert.True(Ui.Find<PlayProgressBar>(frm, "Play_Bar").ClickEnabled);
             frm.Close();

@@ -69,6 +69,19 @@ namespace FenvaRix.Tests
             Call(c, method, new MouseEventArgs(button, 1, x, y, 0));
         }
 
+        /// <summary>
+        /// Presses and releases an item's button, at the place (the owner's field rect) that the
+        /// owner worked out while painting the item.
+        /// </summary>
+        public static void PressButton(Control item, object owner, string rect)
+        {
+            item.Refresh();
+            System.Drawing.Rectangle r = (System.Drawing.Rectangle)Field(owner, rect);
+            Mouse(item, "OnMouseMove", r.X + 5, r.Y + 5);
+            Mouse(item, "OnMouseDown", r.X + 5, r.Y + 5);
+            Mouse(item, "OnMouseUp", r.X + 5, r.Y + 5);
+        }
+
         public static void Send(Control c, int msg, int wParam = 0, int lParam = 0, string method = "WndProc")
         {
             Message m = Message.Create(c.Handle, msg, new IntPtr(wParam), new IntPtr(lParam));
