@@ -165,7 +165,7 @@ namespace FenvaRix
         #region Message
         /// <summary>
         /// Message 1544 re-applies the form range and language and is not passed to the base
-        /// handler first; every other message reaches base.WndProc before the switch below.
+        /// handler; every other message reaches base.WndProc once, before the switch below.
         /// </summary>
         protected override void WndProc(ref Message m)
         {
@@ -207,7 +207,6 @@ namespace FenvaRix
                     }
                     break;
                 default:
-                    base.WndProc(ref m);
                     break;
             }
         }

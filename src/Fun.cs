@@ -20,6 +20,10 @@ namespace FenvaRix
         {
             int	FrmWidth;
             int	FrmHeight;
+            if (TempBmp != null)
+            {
+                TempBmp.Dispose();
+            }
             GetFrmSize(out FrmWidth, out FrmHeight, sender.Name, out TempBmp);
             // Both sizes must be non-zero and below 2000, and the background image must have
             // loaded; otherwise the form keeps its designer size and no Paint handler is attached.
@@ -161,8 +165,8 @@ namespace FenvaRix
             try
             {
                 // The copy keeps the source pixel format, so transparency in the source carries
-                // over.
-                Bitmap bmpOut           = new Bitmap(iWidth, iHeight, b.PixelFormat);
+                // over; a palette source is copied as 32-bit ARGB, which Graphics can draw on.
+                Bitmap bmpOut           = new Bitmap(iWidth, iHeight, (b.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) == 0 ? b.PixelFormat : System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                 Graphics g              = Graphics.FromImage(bmpOut);
                 g.DrawImage(b, new Rectangle(0, 0, iWidth, iHeight), new Rectangle(StartX, StartY, iWidth, iHeight), GraphicsUnit.Pixel);
                 g.Dispose();

@@ -62,6 +62,7 @@ namespace FenvaRix
             string path = @"FenvaRix.DefineConstCode.xml";
             System.IO.Stream stream = assembly.GetManifestResourceStream(path);
             doc.Load(stream);
+            stream.Close();
             // The root element must be named Evretix. Only its direct children are searched.
             XmlNode Nnode                   = doc.SelectSingleNode("/Evretix");
             XmlNodeList nls                 = Nnode.ChildNodes;

@@ -114,6 +114,7 @@ namespace FenvaRix
 			// matches the 5 px hit bands, and TransparencyKey lets the inside show through.
 			Pen pen = new Pen(Color.Red, 10f);
 			graphics.DrawRectangle(pen, DisplayRectangle);
+			pen.Dispose();
 		}
 
 		private void SizeForm_MouseMove(object sender, MouseEventArgs e)

@@ -137,8 +137,8 @@ namespace FenvaRix
                     PicPathStr[i] = StrTemp + nodeP0.GetAttribute("path");
                     // Id 2 is the language-dependent sheet. When a language is set, its path
                     // becomes "I18n_" + language + "." + Type in the skin folder, and the path
-                    // attribute is ignored.
-                    if ((IndeElement == 2) && (CurrLangStr != ""))
+                    // attribute is ignored; with none set, the path attribute is used.
+                    if ((IndeElement == 2) && !string.IsNullOrEmpty(CurrLangStr))
                     {
                         PicPathStr[i] = StrTemp + LangNameTital + CurrLangStr + "." + nodeP0.GetAttribute("Type");
                     }
@@ -193,6 +193,14 @@ namespace FenvaRix
             SelNode = GetSelXmlN(control.Name);
             if (Object.Equals(SelNode, null))
             {
+                // A panel with no entry of its own still passes the handling to its children.
+                if (control is Panel)
+                {
+                    for (int i = 0; i <= control.Controls.Count - 1; i++)
+                    {
+                        SetConSkinPro(control.Controls[i], ParElementDefult);
+                    }
+                }
                 return;
             }
             // Values not given in this control's entry are not reset, except the font. They keep
@@ -225,7 +233,7 @@ namespace FenvaRix
                 TempControl.MouNormal = GetPicBmp(0, EImage);
                 TempControl.MouMouseOn = GetPicBmp(1, EImage);
                 TempControl.MouMouseDown = GetPicBmp(2, EImage);
-                TempControl.MouDisabled = GetPicBmp(0, EImage);
+                TempControl.MouDisabled = GetPicBmp(3, EImage);
 
                 // Style 2 buttons take a second set of state images from the PicBarPos region.
                 if (ElementStyle.StyleId == 2)
@@ -319,7 +327,9 @@ namespace FenvaRix
 
             TempBitmap = new Bitmap(PicArray[(ElementPicType - 1)]);
             Bitmap tep1 = KiCut(TempBitmap, EImage.left, EImage.Top, EImage.Width, EImage.Height);
+            TempBitmap.Dispose();
             Bitmap tep2 = new Bitmap(tep1);
+            tep1.Dispose();
             return (Image)tep2;
         }
 
@@ -433,6 +443,11 @@ namespace FenvaRix
 
             foreach (XmlNode node in SelNodeX.ChildNodes)
             {
+                // Comments and other non-element nodes in an entry are skipped.
+                if (node.NodeType != XmlNodeType.Element)
+                {
+                    continue;
+                }
                 XmlElement nodeP0 = (XmlElement)node;
                 String TempString = nodeP0.GetAttribute("Name");
                 if (TempString == ("Enabled"))
@@ -580,9 +595,8 @@ namespace FenvaRix
 
                 if (TempString == "FontSize")
                 {
-                    // The size is parsed as a whole number, so a fractional size in the XML fails
-                    // to convert.
-                    ElementFont.EFontSize = Convert.ToInt32(nodeP0.InnerText);
+                    // The size may be fractional, like the default 8.26, written with a point.
+                    ElementFont.EFontSize = Convert.ToSingle(nodeP0.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                     continue;
                 }
 
@@ -712,6 +726,10 @@ namespace FenvaRix
 
             foreach (XmlNode node in NodeList)
             {
+                if (node.NodeType != XmlNodeType.Element)
+                {
+                    continue;
+                }
                 XmlElement nodeE = (XmlElement)node;
                 if (nodeE.GetAttribute("Name") == p)
                 {

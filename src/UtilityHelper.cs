@@ -521,12 +521,18 @@ namespace FenvaRix
             byte[] bytes = new byte[size];
             //分配结构体大小的内存空间
             IntPtr structPtr = Marshal.AllocHGlobal(size);
-            //将结构体拷到分配好的内存空间
-            Marshal.StructureToPtr(structObj, structPtr, false);
-            //从内存空间拷到byte数组
-            Marshal.Copy(structPtr, bytes, 0, size);
-            //释放内存空间
-            Marshal.FreeHGlobal(structPtr);
+            try
+            {
+                //将结构体拷到分配好的内存空间
+                Marshal.StructureToPtr(structObj, structPtr, false);
+                //从内存空间拷到byte数组
+                Marshal.Copy(structPtr, bytes, 0, size);
+            }
+            finally
+            {
+                //释放内存空间
+                Marshal.FreeHGlobal(structPtr);
+            }
             //返回byte数组
             return bytes;
         }

@@ -147,6 +147,12 @@ namespace FenvaRix.Tests
             Assert.Equal("FindWindow (null) Regist\nFindWindow (null) SetSkinMainFrm\n", log.Substring(0, log.IndexOf("SendMessage")));
             Assert.StartsWith("SendMessage (nil) 74 0 ", log.Substring(log.IndexOf("SendMessage")));
             regist.Close();
+
+            // A right-click on the About form itself is reported once.
+            About about = OpenAbout(frm);
+            log = Ui.Stderr(() => Ui.Send(about, 0x204, 2, 5 << 16 | 5));
+            Assert.Single(log.Split('\n'), line => line.StartsWith("SendMessage"));
+            about.Close();
             frm.Close();
         }
     }
