@@ -180,13 +180,14 @@ namespace FenvaRix
         }
 
         /// <summary>
-        /// Low word above 3000 is taken as a wrapped negative coordinate and shifted down by
-        /// 0xffff, e.g. 0xFFFB (65531) gives -4. Values up to 3000 pass through unchanged.
+        /// Low word with its sign bit set is taken as a wrapped negative coordinate and shifted
+        /// down by 0x10000, e.g. 0xFFFB (65531) gives -5. Values up to 0x7fff pass through
+        /// unchanged.
         /// </summary>
         private static int LoWord(int number)
         {
-            if (((number & 0xffff) <= 0xffff) && ((number & 0xffff) > 3000))
-                return (number & 0xffff) - 0xffff;
+            if (((number & 0xffff) <= 0xffff) && ((number & 0xffff) > 0x7fff))
+                return (number & 0xffff) - 0x10000;
             else
                 return (number & 0xffff);
         }
@@ -241,7 +242,12 @@ namespace FenvaRix
                         mouDownHandler(this,p);
                     }
                     // Snapshot of the panel as it looks at press time. Its size is fixed here, so
-                    // a resize during the drag does not change it.
+                    // a resize during the drag does not change it. The previous press's snapshot is
+                    // released first.
+                    if (BackImg != null)
+                    {
+                        BackImg.Dispose();
+                    }
                     BackImg = new Bitmap(Width, Height);
                     base.DrawToBitmap(BackImg, new Rectangle(0, 0, Width, Height));
                     break;

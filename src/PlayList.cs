@@ -53,7 +53,7 @@ namespace FenvaRix
                 if (PlayPan != null)
                 {
                     string PanExth = Path.GetExtension(PlayPan.Caption);
-                    if (sArray.Contains(PanExth.ToLower()))
+                    if (sArray.Contains(PanExth.ToLower()) && PlayVideoDuration != null)
                     {
                         PlayVideoDuration(_PicTime);
                     }
@@ -127,13 +127,13 @@ namespace FenvaRix
             // Scrolling back to the top first makes Top = ItemCount * 50 absolute; in a scrolled
             // control a child's Top is relative to the visible area.
             this.AutoScrollPosition = new Point(0, 0);
-            PalyPanel PalyTem = new PalyPanel();
-            PalyTem.ContextMenuStrip = this.DeleteMenu;
             // A missing file adds nothing and raises no event.
             if (!File.Exists(FilePath))//判断文件是否存在
             {
                 return;
             }
+            PalyPanel PalyTem = new PalyPanel();
+            PalyTem.ContextMenuStrip = this.DeleteMenu;
             // .gif gets a picture thumbnail here, but playview does not list it as an image, so it
             // is played as a video.
             string[] sArray = { ".jpg", ".gif", ".png", ".bmp" };
@@ -143,7 +143,7 @@ namespace FenvaRix
                 Bitmap Objbmp = new Bitmap(FilePath);
                 // Scaled to 38×26, the size PanelPaint draws thumbnails at. The source is disposed
                 // so the file is not held open.
-                PalyTem.Thumbnail = new Bitmap(ScaleImg(Objbmp, 38, 26));
+                PalyTem.Thumbnail = ScaleImg(Objbmp, 38, 26);
                 Objbmp.Dispose();
             }
             else if (FileExth == ".swf")
@@ -253,8 +253,8 @@ namespace FenvaRix
         }
 
         /// <summary>
-        /// Bound to the panel's MouDown event. P arrives in screen coordinates and is stored in
-        /// this control's client coordinates.
+        /// Bound to the panel's MouDown event. P arrives in screen coordinates and is stored as
+        /// they are, as every move stores its own.
         /// </summary>
         private void PanelMoudrp(object sender, Point P)
         {
@@ -262,13 +262,12 @@ namespace FenvaRix
             FStates.Clear();
             // A press only marks a drag as pending; the drag window is made on the next move.
             FStates.Add(THeaderState.hsDragPending);
-            PlayList TemPlayList = (PlayList)panel.Parent;
-            FLastPosition = TemPlayList.PointToClient(P);
+            FLastPosition = P;
         }
 
         /// <summary>
-        /// Ends a drag. Reordering only happens if a target panel was hovered; otherwise the window
-        /// just closes and the order is unchanged.
+        /// Ends a drag. Reordering only happens if the hovered target panel shows a marker;
+        /// otherwise the window just closes and the order is unchanged.
         /// </summary>
         private void PanelMouUp(object sender, Point P)
         {
@@ -278,9 +277,13 @@ namespace FenvaRix
             {
                 if (dragDownPan != null)
                 {
+                    int DropState = dragDownPan.DragState;
                     dragDownPan.DragState = 0;
                     dragDownPan.Invalidate();
-                    ChanegLocation(panel, PanLocation);
+                    if (DropState != 0)
+                    {
+                        ChanegLocation(panel, PanLocation);
+                    }
                 }
                 DragForm.Close();
             }
@@ -317,7 +320,7 @@ namespace FenvaRix
                 ChangSequence();
             }
             DragForm.Dispose();
-            PanLocation = 0;
+            this.PanLocation = 0;
             dragDownPan = null;
         }
         /// <summary>
@@ -412,7 +415,7 @@ namespace FenvaRix
                                 }
                             }
                             // Kept as the drop target even when neither half condition fired on
-                            // this move.
+                            // this move; a drop on it reorders only while it shows a marker.
                             dragDownPan = DownPan;
                         }
                         else
@@ -553,7 +556,6 @@ namespace FenvaRix
                     {
                         TemPan = (PalyPanel)PanArrs[j];
                         TemPan.Panelstate = 2;
-                        TemPan.BtnType = 1;
                         TemPan.Invalidate();
                         OldPanel = TemPan;
                         this.ScrollControlIntoView(OldPanel);
@@ -562,29 +564,30 @@ namespace FenvaRix
                             PlayPan.BtnType = 0;
                             PlayPan.Invalidate();
                             PlayPan = TemPan;
+                            PlayPan.BtnType = 1;
                             if (PlayStop != null)
                             {
                                 PlayStop(PlayPan.Caption, true);
-                                playview(PlayPan);
                             }
+                            playview(PlayPan);
                         }
                     }
                     if (Index == 0 && Convert.ToInt32(PanArrs[j].Tag) == Index)
                     {
                         TemPan = (PalyPanel)PanArrs[j];
                         TemPan.Panelstate = 2;
-                        TemPan.BtnType = 1;
                         TemPan.Invalidate();
                         OldPanel = TemPan;
                         this.ScrollControlIntoView(OldPanel);
                         if (PIs)//如果被删除的项目是正在播放的文件，则自动撤换文件
                         {
                             PlayPan = TemPan;
+                            PlayPan.BtnType = 1;
                             if (PlayStop != null)
                             {
                                 PlayStop(PlayPan.Caption, true);
-                                playview(PlayPan);
                             }
+                            playview(PlayPan);
                         }
                     }
                     ChangSequence();//改变排序
@@ -782,23 +785,28 @@ namespace FenvaRix
             {
                 SolidBrush FilBrush = new SolidBrush(Color.FromArgb(144, 201, 255));
                 e.Graphics.FillRectangle(FilBrush, 0, 0, TempPan.Width, TempPan.Height);
+                FilBrush.Dispose();
                 Pen PanPen = new Pen(Color.FromArgb(95, 139, 180), 1);
                 // Width - 1 and Height - 1 keep the one-pixel border inside the panel.
                 e.Graphics.DrawRectangle(PanPen, 0, 0, TempPan.Width - 1, TempPan.Height - 1);
+                PanPen.Dispose();
                 ChangeBtnState(TempPan, e);
             }
             if (Convert.ToInt32(TempPan.Panelstate) == 1)
             {
                 TextureBrush FilBrush = new TextureBrush(Resources.MouOn);
                 e.Graphics.FillRectangle(FilBrush, 0, 0, TempPan.Width, TempPan.Height);
+                FilBrush.Dispose();
                 Pen PanPen = new Pen(Color.FromArgb(144, 201, 255), 1);
                 e.Graphics.DrawRectangle(PanPen, 0, 0, TempPan.Width - 1, TempPan.Height - 1);
+                PanPen.Dispose();
                 ChangeBtnState(TempPan, e);
             }
             if (Convert.ToInt32(TempPan.Panelstate) == 0)
             {
                 SolidBrush FilBrush = new SolidBrush(Color.White);
                 e.Graphics.FillRectangle(FilBrush, 0, 0, TempPan.Width, TempPan.Height);
+                FilBrush.Dispose();
                 ChangeBtnState(TempPan, e);
             }
             Font F = new Font("Microsoft Sans Serif", 10);
@@ -820,6 +828,8 @@ namespace FenvaRix
             Gp.Dispose();
             PointF PPF = new PointF(62, 17);
             e.Graphics.DrawString(FileName, F, B, PPF);
+            F.Dispose();
+            B.Dispose();
             // The text starts at 62, right of the 12 + 38 = 50 pixels the thumbnail takes.
             ThumRect = new Rectangle(12, 12, 38, 26);
             if (TempPan.Thumbnail != null)
@@ -829,6 +839,7 @@ namespace FenvaRix
                 // DrawRectangle covers width + 1 pixels, so 37×25 outlines the 38×26 thumbnail
                 // exactly.
                 e.Graphics.DrawRectangle(ThumPen, new Rectangle(12, 12, 37, 25));
+                ThumPen.Dispose();
             }
             switch (TempPan.DragState)
             {
@@ -837,10 +848,12 @@ namespace FenvaRix
                 case 1:
                     SolidBrush AbovePenS = new SolidBrush(Color.Red);
                     e.Graphics.FillRectangle(AbovePenS, 0, 0, TempPan.Width, 3);
+                    AbovePenS.Dispose();
                     break;
                 case 2:
                     SolidBrush BelowPenS = new SolidBrush(Color.Red);
                     e.Graphics.FillRectangle(BelowPenS, 0, TempPan.Height - 3, TempPan.Width, 3);
+                    BelowPenS.Dispose();
                     break;
             }
         }
@@ -890,8 +903,8 @@ namespace FenvaRix
             Bitmap OutBmp = new Bitmap(width, height);
             Graphics Gp = Graphics.FromImage(OutBmp);
             Gp.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-            // Smaller in both dimensions: drawn at natural size and centered.
-            if (TempBmp.Width < width && TempBmp.Height < height)
+            // No larger in either dimension: drawn at natural size and centered.
+            if (TempBmp.Width <= width && TempBmp.Height <= height)
             {
                 Rectangle Rec = new Rectangle((width - TempBmp.Width) / 2, (height - TempBmp.Height) / 2, TempBmp.Width, TempBmp.Height);
                 Gp.DrawImage(TempBmp, Rec, RecSrc, GraphicsUnit.Pixel);
@@ -900,9 +913,9 @@ namespace FenvaRix
             }
             if (TempBmp.Width > width || TempBmp.Height > height)
             {
-                // Landscape: full width, with the height scaled. 640×240 into 38×26 gives h = 240
-                // * 38 / 640 = 14, drawn at y = 6.
-                if (TempBmp.Width > TempBmp.Height)//如果图片的宽度大于高度
+                // Wider than the target's shape: full width, with the height scaled. 640×240 into
+                // 38×26 gives h = 240 * 38 / 640 = 14, drawn at y = 6.
+                if (TempBmp.Width * height > TempBmp.Height * width)//如果图片的宽度大于高度
                 {
                     int w = width;
                     int h = (TempBmp.Height * width) / TempBmp.Width;
@@ -911,9 +924,9 @@ namespace FenvaRix
                     Gp.Dispose();
                     return OutBmp;
                 }
-                // Portrait: full height, with the width scaled. 240×640 into 38×26 gives w = 9
-                // after integer division, drawn at x = 14.
-                if (TempBmp.Width < TempBmp.Height)//如果图片的宽度小于高度
+                // Otherwise full height, with the width scaled. 240×640 into 38×26 gives w = 9
+                // after integer division, drawn at x = 14; 400×300 gives w = 34, drawn at x = 2.
+                if (TempBmp.Width * height <= TempBmp.Height * width)//如果图片的宽度小于高度
                 {
                     int w = (TempBmp.Width * height) / TempBmp.Height;
                     int h = height;
@@ -966,35 +979,53 @@ namespace FenvaRix
             // the panel looks see-through.
             Bitmap Bmp = new Bitmap(this.Width, this.Height);
             this.DrawToBitmap(Bmp, new Rectangle(0, 0, this.Width, this.Height));
+            // The previous preview is released before a new one takes its place.
+            if (bmp != null)
+            {
+                bmp.Dispose();
+            }
             bmp = new Bitmap(HintPan.Width, HintPan.Height);
             Graphics g = Graphics.FromImage(bmp);
             g.DrawImage(Bmp, new Rectangle(0, 0, HintPan.Width, HintPan.Height), new Rectangle(HintPan.Left, HintPan.Top, HintPan.Width, HintPan.Height), GraphicsUnit.Pixel);
+            Bmp.Dispose();
             //绘制Pen
             Graphics TemG = Graphics.FromImage(bmp);
             Pen HintPen = new Pen(Color.FromArgb(251, 140, 60), 1);
             // The border and white fill stop 6 pixels short of the edges to leave room for the
             // shadow strips.
             g.DrawRectangle(HintPen, 0, 0, HintPan.Width - 6, HintPan.Height - 6);
+            HintPen.Dispose();
             SolidBrush Br = new SolidBrush(Color.White);
             g.FillRectangle(Br, 1, 1, HintPan.Width - 7, HintPan.Height - 7);
+            Br.Dispose();
+            g.Dispose();
             //绘制shadow
             Bitmap ShadowBmp = new Bitmap(Resources.tshadowdownleft);
             TemG.DrawImage(ShadowBmp, 0, HintPan.Height - ShadowBmp.Height);
+            ShadowBmp.Dispose();
             ShadowBmp = new Bitmap(Resources.tshadowtopright);
             TemG.DrawImage(ShadowBmp, HintPan.Width - ShadowBmp.Width, 0);
+            ShadowBmp.Dispose();
             ShadowBmp = new Bitmap(Resources.tshadowdownright);
             TemG.DrawImage(ShadowBmp, HintPan.Width - ShadowBmp.Width, HintPan.Height - ShadowBmp.Height);
+            ShadowBmp.Dispose();
             ShadowBmp = new Bitmap(Resources.tshadowdown);
             TextureBrush Btxd = new TextureBrush(ShadowBmp);
             TemG.FillRectangle(Btxd, 5, HintPan.Height - ShadowBmp.Height, HintPan.Width - ShadowBmp.Width - 9, 5);
+            Btxd.Dispose();
+            ShadowBmp.Dispose();
             ShadowBmp = new Bitmap(Resources.tshadowright);
             Btxd = new TextureBrush(ShadowBmp);
             TemG.FillRectangle(Btxd, HintPan.Width - ShadowBmp.Width, 5, 5, HintPan.Height - ShadowBmp.Height - 5);
+            Btxd.Dispose();
+            ShadowBmp.Dispose();
             //绘制图片
             ShadowBmp = new Bitmap(caption);
             // 113×73 is 120 - 7 by 80 - 7, the white area inside the border, starting at (1, 1).
-            Bitmap TemBmp = new Bitmap(ScaleImg(ShadowBmp, 113, 73));
+            Bitmap TemBmp = ScaleImg(ShadowBmp, 113, 73);
+            ShadowBmp.Dispose();
             TemG.DrawImage(TemBmp, 1, 1);
+            TemBmp.Dispose();
             TemG.Dispose();
             pictureBox1.Image = bmp;
         }

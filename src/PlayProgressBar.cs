@@ -175,6 +175,7 @@ namespace FenvaRix
 			e.Graphics.DrawImage(mid, rmid, new Rectangle(0, 0, mid.Width, mid.Height), GraphicsUnit.Pixel);
 			g.Dispose();
 			mid.Dispose();
+			textureBrushMid.Dispose();
 
 			// The played part runs from the end of the left cap to the thumb's left edge. Nothing
 			// is drawn until the thumb passes the cap.
@@ -188,6 +189,7 @@ namespace FenvaRix
 				e.Graphics.DrawImage(midon, r1, new Rectangle(0, 0, midon.Width, midon.Height), GraphicsUnit.Pixel);
 				g1.Dispose();
 				midon.Dispose();
+				textureBrushMid.Dispose();
 			}
 			switch (BtnStrar)
 			{

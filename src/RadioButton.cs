@@ -72,7 +72,7 @@ namespace FenvaRix
 		/// <summary>
 		/// 是否自动调整控件宽度
 		/// </summary>
-		[DefaultValue(true)]
+		[DefaultValue(false)]
 		public bool AutoWidth
 		{
 			get { return _AutoWidth; }
@@ -166,12 +166,12 @@ namespace FenvaRix
 
 		private void RadioButton_MouseUp(object sender, MouseEventArgs e)
 		{
-			// Clicking a button that is already checked changes nothing and raises no event.
+			_MouseClick = false;
+			// Clicking a button that is already checked changes nothing else and raises no event.
 			if (Checked) { return; }
 			Checked = true;
 			// Siblings are cleared before ChangCheck fires, so handlers see the final group state.
 			setLPanl();
-			_MouseClick = false;
 			Invalidate();
 			if (ChangCheck != null)
 			{
@@ -221,6 +221,7 @@ namespace FenvaRix
 			// The caption starts at x 18, just right of the 16-pixel box.
 			PointF mPoint = new PointF(18, 1);
 			e.Graphics.DrawString(Caption, Font, mBrush, mPoint);
+			mBrush.Dispose();
 		}
 
 		private void RadioButton_MouseEnter(object sender, EventArgs e)

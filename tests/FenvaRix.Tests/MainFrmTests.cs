@@ -90,6 +90,8 @@ namespace FenvaRix.Tests
             Assert.Equal(2, list.ItemCount);
             Assert.Null(list.GetItemCaption(2));
             Assert.Equal(2, ((PalyPanel)panels[1]).Panelstate);
+            // a.png still plays, so the newly selected b.png shows the play icon, not stop.
+            Assert.Equal(0, ((PalyPanel)panels[1]).BtnType);
 
             // Deleting the playing first item moves playback to the new first item.
             Ui.Mouse(panels[0], "OnMouseDown", 5, 5, MouseButtons.Right);
@@ -146,6 +148,13 @@ namespace FenvaRix.Tests
             Assert.Equal(100, list.PicTime);
             popup.Close();
             frm.Close();
+
+            // A list with no duration listener takes a new time while a picture plays.
+            PlayList bare = new PlayList();
+            Ui.Stderr(() => bare.Add(Ui.TempFile("a.png"), null));
+            bare.PicTime = 5;
+            Assert.Equal(5, bare.PicTime);
+            bare.Dispose();
         }
 
         [Fact]
@@ -209,6 +218,14 @@ namespace FenvaRix.Tests
             Ui.Send(first, 0x202, 0, 140 << 16 | 10, "DefWndProc");
 
             Assert.Equal(new[] { b, c, a }, Enumerable.Range(0, 3).Select(list.GetItemCaption));
+
+            // c moves down into the upper half of a: no marker shows, so the order stays.
+            PalyPanel middle = list.Controls.OfType<PalyPanel>().Single(p => p.Caption == c);
+            Ui.Send(middle, 0x201, 0, 10 << 16 | 10, "DefWndProc");
+            Ui.Send(middle, 0x200, 0, 55 << 16 | 10, "DefWndProc");
+            Ui.Send(middle, 0x200, 0, 60 << 16 | 10, "DefWndProc");
+            Ui.Send(middle, 0x202, 0, 60 << 16 | 10, "DefWndProc");
+            Assert.Equal(new[] { b, c, a }, ((PalyPanel[])Ui.Field(list, "PanArrs")).Select(p => p.Caption));
             frm.Close();
         }
     }
