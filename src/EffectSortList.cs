@@ -64,17 +64,14 @@ namespace FenvaRix
             DouPanel.Thumbnail = new Bitmap(CustImag);
             // Zero-based insertion index, read before ItemCount is incremented below.
             DouPanel.Tag = ItemCount;
-            // The first item is selected even with no subscriber. Later items are selected only
-            // when a handler is attached, and then it is notified at once.
-            if (f != null||ItemCount==0)
+            // Each new item is selected, with or without a subscriber; an attached handler is
+            // notified at once.
+            SelClassID = DouPanel.ClassID;
+            if (f != null)
             {
-                SelClassID = DouPanel.ClassID;
-                if (f != null)
-                {
-                    // A ClassID above Int32.MaxValue arrives negative under the default unchecked
-                    // cast, e.g. 4294967295 becomes -1.
-                    f.Invoke(DouPanel, (Int32)DouPanel.ClassID, DouPanel.Caption);
-                }
+                // A ClassID above Int32.MaxValue arrives negative under the default unchecked
+                // cast, e.g. 4294967295 becomes -1.
+                f.Invoke(DouPanel, (Int32)DouPanel.ClassID, DouPanel.Caption);
             }
             ItemCount = ItemCount + 1;
             // Each new item becomes the selected one, so the previous selection is drawn back to
@@ -93,6 +90,7 @@ namespace FenvaRix
             // later indices. It assumes the first ItemCount children are the items.
             for (Int32 i = ItemCount; i > 0; i--)
             {
+                ((DouPanel)this.Controls[i - 1]).Thumbnail.Dispose();
                 this.Controls[i - 1].Dispose();
             }
             ItemCount = 0;
@@ -185,22 +183,27 @@ namespace FenvaRix
             {
                 SolidBrush brush = new SolidBrush(Color.FromArgb(144, 201, 255));
                 e.Graphics.FillRectangle(brush, 0, 0, DouPanel.Width, DouPanel.Height);
+                brush.Dispose();
                 Pen pen = new Pen(Color.FromArgb(95, 139, 180), 1);
                 // Width - 1 and Height - 1 keep the right and bottom border lines inside the
                 // panel.
                 e.Graphics.DrawRectangle(pen, 0, 0, (DouPanel.Width - 1), (DouPanel.Height - 1));
+                pen.Dispose();
             }
             else if (Convert.ToInt32(DouPanel.Panelstate) == 1)
             {
                 TextureBrush brush = new TextureBrush(Properties.Resources.MouOnF);
                 e.Graphics.FillRectangle(brush, 0, 0, DouPanel.Width, DouPanel.Height);
+                brush.Dispose();
                 Pen pen = new Pen(Color.FromArgb(144, 201, 255), 1);
                 e.Graphics.DrawRectangle(pen, 0, 0, (DouPanel.Width - 1), (DouPanel.Height - 1));
+                pen.Dispose();
             }
             if (Convert.ToInt32(DouPanel.Panelstate) == 0)
             {
                 SolidBrush brush = new SolidBrush(Color.White);
                 e.Graphics.FillRectangle(brush, 0, 0, DouPanel.Width, DouPanel.Height);
+                brush.Dispose();
             }
 
             Font font = new Font("Microsoft Sans Serif", 8);
@@ -208,6 +211,8 @@ namespace FenvaRix
             // x = 33 starts the caption just right of the 30-pixel thumbnail drawn at x = 3.
             PointF point = new PointF((float)(33), (float)(9));
             e.Graphics.DrawString(DouPanel.Caption, font, brush2, point);
+            font.Dispose();
+            brush2.Dispose();
             if (!(DouPanel.Thumbnail == null))
             {
                 e.Graphics.DrawImage(DouPanel.Thumbnail, 3, 4, 30, 25);
@@ -215,6 +220,7 @@ namespace FenvaRix
                 // A 31×26 frame at (2,3) surrounds the 30×25 image at (3,4) with one pixel on each
                 // side.
                 e.Graphics.DrawRectangle(pen2, 2, 3, 31, 26);
+                pen2.Dispose();
             }
         }
 

@@ -573,11 +573,13 @@ namespace FenvaRix
             {
                 SolidBrush BackBrush = new SolidBrush(Color.FromArgb(144, 201, 255));
                 e.Graphics.FillRectangle(BackBrush, 0, 0, c.Width, c.Height);
+                BackBrush.Dispose();
 
                 Pen pBorderPen = new Pen(Color.FromArgb(95, 139, 180), 1);
                 // DrawRectangle covers width plus one pixels, so the border uses Width - 1 to stay
                 // inside the row.
                 e.Graphics.DrawRectangle(pBorderPen, 0, 0, c.Width - 1, c.Height - 1);
+                pBorderPen.Dispose();
 
                 ChangeBtnState(c, e);
             }
@@ -588,9 +590,11 @@ namespace FenvaRix
                 //随便给个背景
                 TextureBrush BackBrush = new TextureBrush(Properties.Resources.MouOnM);
                 e.Graphics.FillRectangle(BackBrush, 0, 0, c.Width, c.Height);
+                BackBrush.Dispose();
 
                 Pen pBorderPen = new Pen(Color.FromArgb(144, 201, 255), 1);
                 e.Graphics.DrawRectangle(pBorderPen, 0, 0, c.Width - 1, c.Height - 1);
+                pBorderPen.Dispose();
 
 
                 ChangeBtnState(c, e);
@@ -600,6 +604,7 @@ namespace FenvaRix
 
                 SolidBrush BackBrush = new SolidBrush(Color.White);
                 e.Graphics.FillRectangle(BackBrush, 0, 0, c.Width, c.Height);
+                BackBrush.Dispose();
 
                 ChangeBtnState(c, e);
             }
@@ -613,6 +618,8 @@ namespace FenvaRix
             // x = 36 puts the caption just right of the thumbnail, which spans 2 to 34.
             PointF TextPos = new PointF(36, 7);
             e.Graphics.DrawString(c.Caption, TextFont, TextBrush, TextPos);
+            TextFont.Dispose();
+            TextBrush.Dispose();
 
             if (c.Thumbnail != null)
             {
@@ -621,6 +628,7 @@ namespace FenvaRix
                 Pen myPen = new Pen(Color.FromArgb(211, 119, 0), 1);
                 // 31 by 26 frames the 32 by 27 thumbnail exactly, for the same plus-one reason.
                 e.Graphics.DrawRectangle(myPen, 2, 3, 31, 26);
+                myPen.Dispose();
             }
 
 

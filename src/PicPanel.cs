@@ -58,6 +58,10 @@ namespace FenvaRix
             {
                 Thumbnail.Dispose();
             }
+            if (disposing)
+            {
+                toolTip1.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -29,12 +29,12 @@ namespace FenvaRix
             // first keeps the computed Left and Top absolute.
             this.AutoScrollPosition = new Point(0, 0);//πˆπˆx…œªŸ
 
-            PicPanel pan = new PicPanel();
             // A missing file adds nothing.
             if (!File.Exists(FilePath))
             { 
                 return; 
             }
+            PicPanel pan = new PicPanel();
             pan.Guid = tempguid;
 
             if (vet!=0)
@@ -106,9 +106,12 @@ namespace FenvaRix
             {
                 LinearGradientBrush b = new LinearGradientBrush(rect, ColorTranslator.FromHtml("#e8f1fc"), ColorTranslator.FromHtml("#a4caf9"), LinearGradientMode.Vertical);
                 e.Graphics.FillRectangle(b, rect);//ÃÓ≥‰±≥æ∞
+                b.Dispose();
                 Pen pen = new Pen(Color.FromArgb(95, 139, 180), 1);
                 e.Graphics.DrawRectangle(pen, 0, 0, pan.Width - 1, pan.Height - 1);//ª≠±ﬂøÚ
+                pen.Dispose();
 
+                blackBrush.Dispose();
                 blackBrush = new SolidBrush(Color.White);
             }
 
@@ -116,7 +119,9 @@ namespace FenvaRix
             {
                 SolidBrush b = new SolidBrush(Color.White);
                 e.Graphics.FillRectangle(b, 0, 0, pan.Width, pan.Height);
+                b.Dispose();
 
+                blackBrush.Dispose();
                 blackBrush = new SolidBrush(Color.Black);
             }
 
@@ -124,9 +129,12 @@ namespace FenvaRix
             {
                 SolidBrush b = new SolidBrush(Color.FromArgb(144, 201, 255));
                 e.Graphics.FillRectangle(b, 0, 0, pan.Width, pan.Height);//ÃÓ≥‰±≥æ∞
+                b.Dispose();
                 Pen pen = new Pen(Color.FromArgb(95, 139, 180), 1);
                 e.Graphics.DrawRectangle(pen, 0, 0, pan.Width - 1, pan.Height - 1);//ª≠±ﬂøÚ
+                pen.Dispose();
                 
+                blackBrush.Dispose();
                 blackBrush = new SolidBrush(Color.White);
             }
             #endregion
@@ -150,12 +158,15 @@ namespace FenvaRix
             Point point = new Point(4, 62);
             PointF float1 = new PointF(point.X, point.Y);
             e.Graphics.DrawString(text, font, blackBrush, float1);
+            font.Dispose();
+            blackBrush.Dispose();
             #endregion
 
             #region ªÊ÷∆Õº∆¨
             Rectangle picrect = new Rectangle(new Point(4, 4), new Size(71, 53));
             Pen picpen = new Pen(Color.FromArgb(95, 139, 180), 1);
             e.Graphics.DrawRectangle(picpen, picrect);
+            picpen.Dispose();
 
             e.Graphics.DrawImage(pan.Thumbnail, new Rectangle(5, 5, 70, 52), 0, 0, pan.Thumbnail.Width, pan.Thumbnail.Height, GraphicsUnit.Pixel);
             #endregion

@@ -45,6 +45,15 @@ namespace FenvaRix.Tests
             ChooseKind(frm, "Frame");
             Assert.Equal(new[] { "Film" }, Templates(frm).Select(p => p.Caption));
             frm.Close();
+
+            // With no handler, the selection follows the newest item, as drawn.
+            EffectSortList bare = new EffectSortList();
+            System.Drawing.Bitmap pic = new System.Drawing.Bitmap(4, 4);
+            bare.Add("One", pic, 1);
+            bare.Add("Two", pic, 2);
+            Assert.Equal(2u, bare.SelClassID);
+            bare.Dispose();
+            pic.Dispose();
         }
 
         [Fact]
