@@ -258,7 +258,6 @@ namespace FenvaRix
         /// </summary>
         private void PanelMoudrp(object sender, Point P)
         {
-            PalyPanel panel = (PalyPanel)sender;
             FStates.Clear();
             // A press only marks a drag as pending; the drag window is made on the next move.
             FStates.Add(THeaderState.hsDragPending);
@@ -925,21 +924,11 @@ namespace FenvaRix
                     return OutBmp;
                 }
                 // Otherwise full height, with the width scaled. 240×640 into 38×26 gives w = 9
-                // after integer division, drawn at x = 14; 400×300 gives w = 34, drawn at x = 2.
+                // after integer division, drawn at x = 14; 400×300 gives w = 34, drawn at x = 2;
+                // a square gives 26×26 at x = 6.
                 if (TempBmp.Width * height <= TempBmp.Height * width)//如果图片的宽度小于高度
                 {
                     int w = (TempBmp.Width * height) / TempBmp.Height;
-                    int h = height;
-                    Rectangle Rec = new Rectangle((width - w) / 2, 0, w, h);
-                    Gp.DrawImage(TempBmp, Rec, RecSrc, GraphicsUnit.Pixel);
-                    Gp.Dispose();
-                    return OutBmp;
-                }
-                // Square: drawn as a square with sides equal to the target height, so 26×26 at x =
-                // 6 for a 38×26 target.
-                if (TempBmp.Width == TempBmp.Height)//如果图片的宽度等于高度
-                {
-                    int w = height;
                     int h = height;
                     Rectangle Rec = new Rectangle((width - w) / 2, 0, w, h);
                     Gp.DrawImage(TempBmp, Rec, RecSrc, GraphicsUnit.Pixel);
