@@ -13,11 +13,11 @@ namespace FenvaRix
 {
     public partial class PlayList : UserControl
     {
-        private PalyPanel OldPanel;//记录上次为激活点击的面板；
-        private PalyPanel PlayPan = null;//记录正在打开的面板；
-        private PalyPanel[] PanArrs = new PalyPanel[0];//记录子控件的数组；
-        private PalyPanel DownPan;//记录鼠标下的正在按下的面板；
-        private PalyPanel dragDownPan;//记录鼠标下的正在拖拽的面板；
+        private PlayPanel OldPanel;//记录上次为激活点击的面板；
+        private PlayPanel PlayPan = null;//记录正在打开的面板；
+        private PlayPanel[] PanArrs = new PlayPanel[0];//记录子控件的数组；
+        private PlayPanel DownPan;//记录鼠标下的正在按下的面板；
+        private PlayPanel dragDownPan;//记录鼠标下的正在拖拽的面板；
         private Rectangle BtnRect;//记录播放按钮的区域；
         private Rectangle ThumRect;//记录缩略图区域
         private int PanLocation;//记录拖拽后的位置；
@@ -132,8 +132,8 @@ namespace FenvaRix
             {
                 return;
             }
-            PalyPanel PalyTem = new PalyPanel();
-            PalyTem.ContextMenuStrip = this.DeleteMenu;
+            PlayPanel PlayTem = new PlayPanel();
+            PlayTem.ContextMenuStrip = this.DeleteMenu;
             // .gif gets a picture thumbnail here, but playview does not list it as an image, so it
             // is played as a video.
             string[] sArray = { ".jpg", ".gif", ".png", ".bmp" };
@@ -143,53 +143,53 @@ namespace FenvaRix
                 Bitmap Objbmp = new Bitmap(FilePath);
                 // Scaled to 38×26, the size PanelPaint draws thumbnails at. The source is disposed
                 // so the file is not held open.
-                PalyTem.Thumbnail = ScaleImg(Objbmp, 38, 26);
+                PlayTem.Thumbnail = ScaleImg(Objbmp, 38, 26);
                 Objbmp.Dispose();
             }
             else if (FileExth == ".swf")
             {
                 // Unlike the other tests, the extension is not lowered here, so only a lower-case
                 // .swf gets the Flash icon.
-                PalyTem.Thumbnail = new Bitmap(Resources.VideoF);
+                PlayTem.Thumbnail = new Bitmap(Resources.VideoF);
             }
             else
             {
-                PalyTem.Thumbnail = new Bitmap(Resources.Video);
+                PlayTem.Thumbnail = new Bitmap(Resources.Video);
             }
-            PalyTem.Parent = this;
-            PalyTem.Width = this.Width;
-            PalyTem.Height = 50;
-            PalyTem.Left = 0;
-            PalyTem.Top = ItemCount * 50;
-            PalyTem.Caption = FilePath;
-            PalyPanel[] NewPanArrs = new PalyPanel[] { PalyTem };
+            PlayTem.Parent = this;
+            PlayTem.Width = this.Width;
+            PlayTem.Height = 50;
+            PlayTem.Left = 0;
+            PlayTem.Top = ItemCount * 50;
+            PlayTem.Caption = FilePath;
+            PlayPanel[] NewPanArrs = new PlayPanel[] { PlayTem };
             // Tag is the panel's index in PanArrs; every lookup in this class converts it back
             // with Convert.ToInt32.
             NewPanArrs[0].Tag = ItemCount;
-            PalyPanel[] TemArrs = new PalyPanel[PanArrs.Length + NewPanArrs.Length];
+            PlayPanel[] TemArrs = new PlayPanel[PanArrs.Length + NewPanArrs.Length];
             PanArrs.CopyTo(TemArrs, 0);
             NewPanArrs.CopyTo(TemArrs, PanArrs.Length);
             PanArrs = TemArrs;
             ItemCount++;
             ChangWidth();
-            PalyTem.MouseEnter += new EventHandler(PanelMouseEnter);
-            PalyTem.MouseLeave += new EventHandler(PanelMouseLeave);
-            PalyTem.MouseDown += new MouseEventHandler(PanelMouseDown);
-            PalyTem.MouseUp += new MouseEventHandler(PanelMouseUp);
-            PalyTem.MouseMove += new MouseEventHandler(PanelMouseMove);
-            PalyTem.Paint += new PaintEventHandler(PanelPaint);
-            PalyTem.Resize += new EventHandler(PanelResize);
-            PalyTem.Moudrp += new PalyPanel.MoudrpDel(PanelMoudrp);
-            PalyTem.MouDown += new PalyPanel.MouDownDel(PanelMoudrp);
-            PalyTem.MouUp += new PalyPanel.MouUpDel(PanelMouUp);
+            PlayTem.MouseEnter += new EventHandler(PanelMouseEnter);
+            PlayTem.MouseLeave += new EventHandler(PanelMouseLeave);
+            PlayTem.MouseDown += new MouseEventHandler(PanelMouseDown);
+            PlayTem.MouseUp += new MouseEventHandler(PanelMouseUp);
+            PlayTem.MouseMove += new MouseEventHandler(PanelMouseMove);
+            PlayTem.Paint += new PaintEventHandler(PanelPaint);
+            PlayTem.Resize += new EventHandler(PanelResize);
+            PlayTem.MouDrag += new PlayPanel.MouDragDel(PanelMouDrag);
+            PlayTem.MouDown += new PlayPanel.MouDownDel(PanelMouDown);
+            PlayTem.MouUp += new PlayPanel.MouUpDel(PanelMouUp);
             // ItemCount is already incremented, so this is the first item: it becomes selected and
             // starts playing at once.
             if (ItemCount == 1)
             {
-                PalyTem.Panelstate = 2;
-                PalyTem.BtnType = 1;
-                OldPanel = PalyTem;
-                PlayPan = PalyTem;
+                PlayTem.Panelstate = 2;
+                PlayTem.BtnType = 1;
+                OldPanel = PlayTem;
+                PlayPan = PlayTem;
                 playview(PlayPan);
                 if (PlayStop != null)
                 {
@@ -210,9 +210,9 @@ namespace FenvaRix
             {
                 if (index == Convert.ToInt32(Controls[i].Tag))
                 {
-                    if (Controls[i] is PalyPanel)
+                    if (Controls[i] is PlayPanel)
                     {
-                        PalyPanel Item = (PalyPanel)(Controls[i]);
+                        PlayPanel Item = (PlayPanel)(Controls[i]);
                         return Item.Caption;
                     }
                 }
@@ -256,7 +256,7 @@ namespace FenvaRix
         /// Bound to the panel's MouDown event. P arrives in screen coordinates and is stored as
         /// they are, as every move stores its own.
         /// </summary>
-        private void PanelMoudrp(object sender, Point P)
+        private void PanelMouDown(object sender, Point P)
         {
             FStates.Clear();
             // A press only marks a drag as pending; the drag window is made on the next move.
@@ -270,7 +270,7 @@ namespace FenvaRix
         /// </summary>
         private void PanelMouUp(object sender, Point P)
         {
-            PalyPanel panel = (PalyPanel)sender;
+            PlayPanel panel = (PlayPanel)sender;
             FStates.Clear();
             if (DragForm != null)
             {
@@ -288,7 +288,7 @@ namespace FenvaRix
             }
         }
 
-        private void ChanegLocation(PalyPanel TempPan, int PanLocation)
+        private void ChanegLocation(PlayPanel TempPan, int PanLocation)
         {
             int TemPanIndex = Convert.ToInt32(TempPan.Tag);
             int DownPanIndex = Convert.ToInt32(dragDownPan.Tag);
@@ -323,12 +323,12 @@ namespace FenvaRix
             dragDownPan = null;
         }
         /// <summary>
-        /// Bound to the panel's Moudrp event, raised on moves. xL and yL are subtracted from the
+        /// Bound to the panel's MouDrag event, raised on moves. xL and yL are subtracted from the
         /// pointer so the window's top-left stays that far from it.
         /// </summary>
-        private void PanelMoudrp(object sender, Point P, Image PanBmp, int xL, int yL)
+        private void PanelMouDrag(object sender, Point P, Image PanBmp, int xL, int yL)
         {
-            PalyPanel panel = (PalyPanel)sender;
+            PlayPanel panel = (PlayPanel)sender;
             // The first move after a press turns the pending state into a drag. It builds a
             // borderless, half-transparent window showing the panel image, which then follows the
             // pointer.
@@ -363,7 +363,7 @@ namespace FenvaRix
                 Point pp = TemPlaylist.PointToClient(P);
                 for (int i = 0; i < PanArrs.Length; i++)
                 {
-                    DownPan = (PalyPanel)PanArrs[i];
+                    DownPan = (PlayPanel)PanArrs[i];
                     if (DownPan != panel)
                     {
                         Rectangle DownRect = new System.Drawing.Rectangle(DownPan.Left, DownPan.Top, DownPan.Width, DownPan.Height);
@@ -531,7 +531,7 @@ namespace FenvaRix
                 // deleted panel was the one playing.
                 bool PIs = (PlayPan == PanArrs[Index]);//判断正在播放的文件是否是此文件
                 PanArrs[Index].Dispose();//销毁控件；
-                PalyPanel[] TemArrs = new PalyPanel[PanArrs.Length - 1];
+                PlayPanel[] TemArrs = new PlayPanel[PanArrs.Length - 1];
                 int k = 0;
                 for (int i = 0; i < PanArrs.Length; i++)
                 {
@@ -546,14 +546,14 @@ namespace FenvaRix
                 ChangSequence();//改变排序
                 ChangWidth();
                 ItemCount--;
-                PalyPanel TemPan = null;
+                PlayPanel TemPan = null;
                 for (int j = 0; j < PanArrs.Length; j++)
                 {
                     // The panel just above the deleted one takes the selection. Deleting index 3
                     // selects the panel now at 2; deleting index 0 selects the new index 0.
                     if (Index != 0 && Convert.ToInt32(PanArrs[j].Tag) == Index - 1 && Index != 0)
                     {
-                        TemPan = (PalyPanel)PanArrs[j];
+                        TemPan = (PlayPanel)PanArrs[j];
                         TemPan.Panelstate = 2;
                         TemPan.Invalidate();
                         OldPanel = TemPan;
@@ -573,7 +573,7 @@ namespace FenvaRix
                     }
                     if (Index == 0 && Convert.ToInt32(PanArrs[j].Tag) == Index)
                     {
-                        TemPan = (PalyPanel)PanArrs[j];
+                        TemPan = (PlayPanel)PanArrs[j];
                         TemPan.Panelstate = 2;
                         TemPan.Invalidate();
                         OldPanel = TemPan;
@@ -604,7 +604,7 @@ namespace FenvaRix
             {
                 PanArrs[i].Dispose();
             }
-            PanArrs = new PalyPanel[0];
+            PanArrs = new PlayPanel[0];
             ItemCount = 0;
             OldPanel = null;
             PlayPan = null;
@@ -617,12 +617,12 @@ namespace FenvaRix
         }
         private void PanelResize(object sender, EventArgs e)
         {
-            PalyPanel TemPan = (PalyPanel)sender;
+            PlayPanel TemPan = (PlayPanel)sender;
             TemPan.Invalidate();
         }
         private void PanelMouseMove(object sender, MouseEventArgs e)
         {
-            PalyPanel TempPan = (PalyPanel)sender;
+            PlayPanel TempPan = (PlayPanel)sender;
             // ThumRect and BtnRect are shared by all panels and set while painting. This holds
             // only because every panel uses the same layout and width.
             if (ThumRect.Contains(e.X, e.Y))//如果鼠标在缩略图上
@@ -687,7 +687,7 @@ namespace FenvaRix
         }
         private void PanelMouseDown(object sender, EventArgs e)
         {
-            PalyPanel TempPan = (PalyPanel)sender;
+            PlayPanel TempPan = (PlayPanel)sender;
             this.Focus();//激活控件本身，鼠标滚轮有用
             if (OldPanel != null)//判断列表框中是否有被选择的面板；
             {
@@ -707,7 +707,7 @@ namespace FenvaRix
         }
         private void PanelMouseUp(object sender, EventArgs e)
         {
-            PalyPanel TempPan = (PalyPanel)sender;
+            PlayPanel TempPan = (PlayPanel)sender;
             MousDonw = false;
             if (TempPan.BtnState == 2)
             {
@@ -756,7 +756,7 @@ namespace FenvaRix
         }
         private void PanelMouseLeave(object sender, EventArgs e)
         {
-            PalyPanel TempPan = (PalyPanel)sender;
+            PlayPanel TempPan = (PlayPanel)sender;
             // A selected panel (state 2) keeps its highlight on enter and leave; 1 is hover and 0
             // is plain.
             if (Convert.ToInt32(TempPan.Panelstate) == 2)
@@ -768,7 +768,7 @@ namespace FenvaRix
         }
         private void PanelMouseEnter(object sender, EventArgs e)
         {
-            PalyPanel TempPan = (PalyPanel)sender;
+            PlayPanel TempPan = (PlayPanel)sender;
             if (Convert.ToInt32(TempPan.Panelstate) == 2)
             {
                 return;
@@ -778,7 +778,7 @@ namespace FenvaRix
         }
         private void PanelPaint(object sender, PaintEventArgs e)
         {
-            PalyPanel TempPan = (PalyPanel)sender;
+            PlayPanel TempPan = (PlayPanel)sender;
             BtnRect = new Rectangle(TempPan.Width - 40, 12, 24, 24);
             if (Convert.ToInt32(TempPan.Panelstate) == 2)
             {
@@ -856,7 +856,7 @@ namespace FenvaRix
                     break;
             }
         }
-        private void ChangeBtnState(PalyPanel TempPan, PaintEventArgs e)
+        private void ChangeBtnState(PlayPanel TempPan, PaintEventArgs e)
         {
             switch (TempPan.BtnState)
             {
@@ -1151,7 +1151,7 @@ namespace FenvaRix
             // Opening a file clears the finished flag, so a later Play resumes this item rather
             // than reopening one.
             PlayFinish = false;
-            PalyPanel TempPan = (PalyPanel)TempObj;
+            PlayPanel TempPan = (PlayPanel)TempObj;
             playfilename = string.Empty;
             //此段代码用于获取文件路径的物理地址
             IntPtr FileNamePtr = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(TempPan.Caption);

@@ -69,7 +69,7 @@ namespace FenvaRix.Tests
             Assert.Equal("a.png", name.Text);
 
             // The Flash item's own button, pressed while a.png plays.
-            Ui.PressButton(list.Controls.OfType<PalyPanel>().Last(), list, "BtnRect");
+            Ui.PressButton(list.Controls.OfType<PlayPanel>().Last(), list, "BtnRect");
             Assert.Equal("d.swf", name.Text);
             Assert.True(Ui.Find<PlayProgressBar>(frm, "Play_Bar").ClickEnabled);
             frm.Close();
@@ -82,16 +82,16 @@ namespace FenvaRix.Tests
             PlayList list = List(frm);
             string[] files = AddPictures(list, "a.png", "b.png", "c.png");
             string a = files[0], b = files[1], c = files[2];
-            Control[] panels = list.Controls.OfType<PalyPanel>().ToArray();
+            Control[] panels = list.Controls.OfType<PlayPanel>().ToArray();
 
             // Right-click the last item, then its menu's Delete: the one above it is selected.
             Ui.Mouse(panels[2], "OnMouseDown", 5, 5, MouseButtons.Right);
             ((ContextMenuStrip)Ui.Field(list, "DeleteMenu")).Items[0].PerformClick();
             Assert.Equal(2, list.ItemCount);
             Assert.Null(list.GetItemCaption(2));
-            Assert.Equal(2, ((PalyPanel)panels[1]).Panelstate);
+            Assert.Equal(2, ((PlayPanel)panels[1]).Panelstate);
             // a.png still plays, so the newly selected b.png shows the play icon, not stop.
-            Assert.Equal(0, ((PalyPanel)panels[1]).BtnType);
+            Assert.Equal(0, ((PlayPanel)panels[1]).BtnType);
 
             // Deleting the playing first item moves playback to the new first item.
             Ui.Mouse(panels[0], "OnMouseDown", 5, 5, MouseButtons.Right);
@@ -209,7 +209,7 @@ namespace FenvaRix.Tests
             PlayList list = List(frm);
             string[] files = AddPictures(list, "a.png", "b.png", "c.png");
             string a = files[0], b = files[1], c = files[2];
-            PalyPanel first = list.Controls.OfType<PalyPanel>().First();
+            PlayPanel first = list.Controls.OfType<PlayPanel>().First();
 
             // Press on the first item, move down into the lower half of the third, release.
             Ui.Send(first, 0x201, 0, 10 << 16 | 10, "DefWndProc");
@@ -220,12 +220,12 @@ namespace FenvaRix.Tests
             Assert.Equal(new[] { b, c, a }, Enumerable.Range(0, 3).Select(list.GetItemCaption));
 
             // c moves down into the upper half of a: no marker shows, so the order stays.
-            PalyPanel middle = list.Controls.OfType<PalyPanel>().Single(p => p.Caption == c);
+            PlayPanel middle = list.Controls.OfType<PlayPanel>().Single(p => p.Caption == c);
             Ui.Send(middle, 0x201, 0, 10 << 16 | 10, "DefWndProc");
             Ui.Send(middle, 0x200, 0, 55 << 16 | 10, "DefWndProc");
             Ui.Send(middle, 0x200, 0, 60 << 16 | 10, "DefWndProc");
             Ui.Send(middle, 0x202, 0, 60 << 16 | 10, "DefWndProc");
-            Assert.Equal(new[] { b, c, a }, ((PalyPanel[])Ui.Field(list, "PanArrs")).Select(p => p.Caption));
+            Assert.Equal(new[] { b, c, a }, ((PlayPanel[])Ui.Field(list, "PanArrs")).Select(p => p.Caption));
             frm.Close();
         }
     }

@@ -11,7 +11,7 @@ namespace FenvaRix
     /// Panel that reports left-button press, drag and release in screen coordinates and snapshots
     /// itself on press so the receiver can draw a dragged copy.
     /// </summary>
-    class PalyPanel: Panel
+    class PlayPanel: Panel
     {
         private const int WM_LBUTTONDOWN = 513;
         private const int WM_LBUTTONUP = 514;
@@ -50,7 +50,7 @@ namespace FenvaRix
         static int cyClient;
         private bool b_MouseDown;
 
-        public PalyPanel()
+        public PlayPanel()
         {
             this.SetStyle(ControlStyles.DoubleBuffer
                         | ControlStyles.OptimizedDoubleBuffer
@@ -77,31 +77,31 @@ namespace FenvaRix
         /// with CompareExchange, and retry if another thread changed the field in between, so no
         /// subscription is lost.
         /// </summary>
-        private MoudrpDel moudrpHandler; 
-        public event MoudrpDel Moudrp
+        private MouDragDel mouDragHandler; 
+        public event MouDragDel MouDrag
         {
             add
             {
-                MoudrpDel tmp = moudrpHandler;
-                MoudrpDel comparand;
+                MouDragDel tmp = mouDragHandler;
+                MouDragDel comparand;
                 do
                 {
                     comparand = tmp;
-                    MoudrpDel value2 = (MoudrpDel)Delegate.Combine(comparand, value);
-                    tmp = System.Threading.Interlocked.CompareExchange<MoudrpDel>(ref moudrpHandler, value2, comparand);
+                    MouDragDel value2 = (MouDragDel)Delegate.Combine(comparand, value);
+                    tmp = System.Threading.Interlocked.CompareExchange<MouDragDel>(ref mouDragHandler, value2, comparand);
                 }
 
                 while (tmp != comparand);
             }
             remove
             {
-                MoudrpDel tmp = moudrpHandler;
-                MoudrpDel comparand;
+                MouDragDel tmp = mouDragHandler;
+                MouDragDel comparand;
                 do
                 {
                     comparand = tmp;
-                    MoudrpDel value2 = (MoudrpDel)Delegate.Remove(comparand, value);
-                    tmp = System.Threading.Interlocked.CompareExchange<MoudrpDel>(ref moudrpHandler, value2, comparand);
+                    MouDragDel value2 = (MouDragDel)Delegate.Remove(comparand, value);
+                    tmp = System.Threading.Interlocked.CompareExchange<MouDragDel>(ref mouDragHandler, value2, comparand);
                 }
 
                 while (tmp != comparand);
@@ -200,7 +200,7 @@ namespace FenvaRix
         public Point M;
         public delegate void MouDownDel(object sender, Point P);
         public delegate void MouUpDel(object sender, Point P);
-        public delegate void MoudrpDel(object sender, Point P, Image PanBmp, int xL, int yL);
+        public delegate void MouDragDel(object sender, Point P, Image PanBmp, int xL, int yL);
 
         /// <summary>
         /// Handled cases return without calling the base, so the default window procedure never
@@ -219,11 +219,11 @@ namespace FenvaRix
                         cyClient = HiWord((int)m.LParam);
                         M = new Point(cxClient, cyClient);
                         M = PointToScreen(M);
-                        if (moudrpHandler != null)
+                        if (mouDragHandler != null)
                         {
                             // Passes the press offset B with the snapshot so the receiver can keep
                             // the image at the same spot under the cursor.
-                            moudrpHandler(this,M, BackImg, B.X, B.Y);
+                            mouDragHandler(this,M, BackImg, B.X, B.Y);
                         }
                     }
                     break;
@@ -266,7 +266,7 @@ namespace FenvaRix
                 case WM_NCLBUTTONDOWN:
                     // Non-client presses only arm capture and the drag flag. No event or snapshot
                     // comes from them.
-                    b_MouseDown = true; ;
+                    b_MouseDown = true;
                     SetCapture(this.Handle);
                     break;
                 case WM_NCLBUTTONUP:
