@@ -9,7 +9,7 @@ namespace FenvaRix
         private DouPanel OldPanel;
         private uint _SelClassID;
         private Int32 M_ItemCount;
-        private bool MousDonw;
+        private bool MouDown;
         public delegate void OnClickDel(object sender, Int32 e, string Caption);
         OnClickDel f;
         private System.ComponentModel.IContainer components;
@@ -134,14 +134,14 @@ namespace FenvaRix
             }
             DouPanel.Invalidate();
             OldPanel = DouPanel;
-            MousDonw = true;
+            MouDown = true;
             this.Focus();
         }
 
         private void PanelMouseUp(object sender, System.EventArgs e)
         {
             DouPanel DouPanel = (DouPanel)sender;
-            MousDonw = false;
+            MouDown = false;
             // SelClassID is updated only when someone is listening.
             if (f != null)
             {

@@ -20,7 +20,7 @@ namespace FenvaRix
         private Rectangle SetRect;
         private Rectangle SaveRect;
         private int M_ItemCount;
-        private bool MousDonw = false;
+        private bool MouDown = false;
         private System.ComponentModel.IContainer components = null;
 
         public delegate void SetClickDel(object sender, int e);
@@ -316,7 +316,7 @@ namespace FenvaRix
                 // While the button is held, passing over a button does not light it. Leaving a
                 // button always resets it to 0, so releasing elsewhere cancels the click, because
                 // MouseUp acts only on state 2.
-                if (!MousDonw)
+                if (!MouDown)
                 {
 
                     if (c.DelBtnState != 1)
@@ -344,7 +344,7 @@ namespace FenvaRix
             {
                 c.Cursor = Cursors.Hand;
 
-                if (!MousDonw)
+                if (!MouDown)
                 {
                     if (c.SetBtnState != 1)
                     {
@@ -371,7 +371,7 @@ namespace FenvaRix
                 {
                     c.Cursor = Cursors.Hand;
 
-                    if (!MousDonw)
+                    if (!MouDown)
                     {
                         if (c.SaveBtnState != 1)
                         {
@@ -424,7 +424,7 @@ namespace FenvaRix
 
             OldPanel = c;
 
-            MousDonw = true;
+            MouDown = true;
 
         }
 
@@ -432,7 +432,7 @@ namespace FenvaRix
         void PanelMouseUp(object sender, EventArgs e)
         {
             DouPanel c = (DouPanel)sender;
-            MousDonw = false;
+            MouDown = false;
 
             //删除按钮中--按下态
             if (c.DelBtnState == 2)

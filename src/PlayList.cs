@@ -24,7 +24,7 @@ namespace FenvaRix
         private int M_ItemCount;//记录列表框中子控件的数量
         private ImageDc _backDc;
         private Bitmap bmp, Backbmp;
-        private bool MousDonw;//记录鼠标是否按下
+        private bool MouDown;//记录鼠标是否按下
         private Point FLastPosition, FDragStart;//记录鼠标按下的位置
         private Rectangle OldRect;//记录位移前一刻的麦客街区域
         private Form DragForm;//拖拽过程中生成的窗口
@@ -35,7 +35,7 @@ namespace FenvaRix
             set { _PlaySet = value; }
         }
         int _PlaySet;
-        int _VideoLong;//标记视频长度
+        int _VideoLength;//标记视频长度
         int _PicTime = 10;
         /// <summary>
         /// 图片播放时间，默认10
@@ -52,8 +52,8 @@ namespace FenvaRix
                 // seconds already counted are kept.
                 if (PlayPan != null)
                 {
-                    string PanExth = Path.GetExtension(PlayPan.Caption);
-                    if (sArray.Contains(PanExth.ToLower()) && PlayVideoDuration != null)
+                    string PanExt = Path.GetExtension(PlayPan.Caption);
+                    if (sArray.Contains(PanExt.ToLower()) && PlayVideoDuration != null)
                     {
                         PlayVideoDuration(_PicTime);
                     }
@@ -137,8 +137,8 @@ namespace FenvaRix
             // .gif gets a picture thumbnail here, but playview does not list it as an image, so it
             // is played as a video.
             string[] sArray = { ".jpg", ".gif", ".png", ".bmp" };
-            string FileExth = Path.GetExtension(FilePath);//获取文件扩展名
-            if (sArray.Contains(FileExth.ToLower()))
+            string FileExt = Path.GetExtension(FilePath);//获取文件扩展名
+            if (sArray.Contains(FileExt.ToLower()))
             {
                 Bitmap Objbmp = new Bitmap(FilePath);
                 // Scaled to 38×26, the size PanelPaint draws thumbnails at. The source is disposed
@@ -146,7 +146,7 @@ namespace FenvaRix
                 PlayTem.Thumbnail = ScaleImg(Objbmp, 38, 26);
                 Objbmp.Dispose();
             }
-            else if (FileExth == ".swf")
+            else if (FileExt == ".swf")
             {
                 // Unlike the other tests, the extension is not lowered here, so only a lower-case
                 // .swf gets the Flash icon.
@@ -162,13 +162,12 @@ namespace FenvaRix
             PlayTem.Left = 0;
             PlayTem.Top = ItemCount * 50;
             PlayTem.Caption = FilePath;
-            PlayPanel[] NewPanArrs = new PlayPanel[] { PlayTem };
             // Tag is the panel's index in PanArrs; every lookup in this class converts it back
             // with Convert.ToInt32.
-            NewPanArrs[0].Tag = ItemCount;
-            PlayPanel[] TemArrs = new PlayPanel[PanArrs.Length + NewPanArrs.Length];
+            PlayTem.Tag = ItemCount;
+            PlayPanel[] TemArrs = new PlayPanel[PanArrs.Length + 1];
             PanArrs.CopyTo(TemArrs, 0);
-            NewPanArrs.CopyTo(TemArrs, PanArrs.Length);
+            TemArrs[PanArrs.Length] = PlayTem;
             PanArrs = TemArrs;
             ItemCount++;
             ChangWidth();
@@ -281,14 +280,14 @@ namespace FenvaRix
                     dragDownPan.Invalidate();
                     if (DropState != 0)
                     {
-                        ChanegLocation(panel, PanLocation);
+                        ChangeLocation(panel, PanLocation);
                     }
                 }
                 DragForm.Close();
             }
         }
 
-        private void ChanegLocation(PlayPanel TempPan, int PanLocation)
+        private void ChangeLocation(PlayPanel TempPan, int PanLocation)
         {
             int TemPanIndex = Convert.ToInt32(TempPan.Tag);
             int DownPanIndex = Convert.ToInt32(dragDownPan.Tag);
@@ -359,11 +358,10 @@ namespace FenvaRix
             {
                 Point mousepoint = new System.Drawing.Point(P.X - xL, P.Y - yL);
                 DragForm.Location = mousepoint;
-                PlayList TemPlaylist = (PlayList)panel.Parent;
-                Point pp = TemPlaylist.PointToClient(P);
+                Point pp = panel.Parent.PointToClient(P);
                 for (int i = 0; i < PanArrs.Length; i++)
                 {
-                    DownPan = (PlayPanel)PanArrs[i];
+                    DownPan = PanArrs[i];
                     if (DownPan != panel)
                     {
                         Rectangle DownRect = new System.Drawing.Rectangle(DownPan.Left, DownPan.Top, DownPan.Width, DownPan.Height);
@@ -529,7 +527,7 @@ namespace FenvaRix
                 int Index = Convert.ToInt32(OldPanel.Tag);//记录鼠标右键点击的面板
                 // Checked before disposing, because the replacement is only started when the
                 // deleted panel was the one playing.
-                bool PIs = (PlayPan == PanArrs[Index]);//判断正在播放的文件是否是此文件
+                bool IsPlaying = (PlayPan == PanArrs[Index]);//判断正在播放的文件是否是此文件
                 PanArrs[Index].Dispose();//销毁控件；
                 PlayPanel[] TemArrs = new PlayPanel[PanArrs.Length - 1];
                 int k = 0;
@@ -551,14 +549,14 @@ namespace FenvaRix
                 {
                     // The panel just above the deleted one takes the selection. Deleting index 3
                     // selects the panel now at 2; deleting index 0 selects the new index 0.
-                    if (Index != 0 && Convert.ToInt32(PanArrs[j].Tag) == Index - 1 && Index != 0)
+                    if (Index != 0 && Convert.ToInt32(PanArrs[j].Tag) == Index - 1)
                     {
-                        TemPan = (PlayPanel)PanArrs[j];
+                        TemPan = PanArrs[j];
                         TemPan.Panelstate = 2;
                         TemPan.Invalidate();
                         OldPanel = TemPan;
                         this.ScrollControlIntoView(OldPanel);
-                        if (PIs)//如果被删除的项目是正在播放的文件，则自动撤换文件
+                        if (IsPlaying)//如果被删除的项目是正在播放的文件，则自动撤换文件
                         {
                             PlayPan.BtnType = 0;
                             PlayPan.Invalidate();
@@ -573,12 +571,12 @@ namespace FenvaRix
                     }
                     if (Index == 0 && Convert.ToInt32(PanArrs[j].Tag) == Index)
                     {
-                        TemPan = (PlayPanel)PanArrs[j];
+                        TemPan = PanArrs[j];
                         TemPan.Panelstate = 2;
                         TemPan.Invalidate();
                         OldPanel = TemPan;
                         this.ScrollControlIntoView(OldPanel);
-                        if (PIs)//如果被删除的项目是正在播放的文件，则自动撤换文件
+                        if (IsPlaying)//如果被删除的项目是正在播放的文件，则自动撤换文件
                         {
                             PlayPan = TemPan;
                             PlayPan.BtnType = 1;
@@ -631,9 +629,9 @@ namespace FenvaRix
                 if (!HintPan.Visible)//弹出提示框
                 {
                     string[] sArray = { ".jpg", ".gif", ".png", ".bmp" };
-                    string FileExth = Path.GetExtension(TempPan.Caption);//获取文件扩展名
+                    string FileExt = Path.GetExtension(TempPan.Caption);//获取文件扩展名
                     // The hover preview is shown only for image files that still exist on disk.
-                    if (File.Exists(TempPan.Caption) && sArray.Contains(FileExth.ToLower()))
+                    if (File.Exists(TempPan.Caption) && sArray.Contains(FileExt.ToLower()))
                     {
                         TipCapture();
                         HintPan.BringToFront();
@@ -665,7 +663,7 @@ namespace FenvaRix
             {
                 toolTip1.Active = false;
                 // While a button is held, the hover look is left alone, so the pressed look stays.
-                if (!MousDonw)
+                if (!MouDown)
                 {
                     TempPan.Cursor = Cursors.Hand;
                     if (TempPan.BtnState != 1)
@@ -703,12 +701,12 @@ namespace FenvaRix
             }
             TempPan.Invalidate();
             OldPanel = TempPan;//储存被选择的面板，以便下次判断使用。
-            MousDonw = true;
+            MouDown = true;
         }
         private void PanelMouseUp(object sender, EventArgs e)
         {
             PlayPanel TempPan = (PlayPanel)sender;
-            MousDonw = false;
+            MouDown = false;
             if (TempPan.BtnState == 2)
             {
                 TempPan.BtnState = 0;
@@ -759,7 +757,7 @@ namespace FenvaRix
             PlayPanel TempPan = (PlayPanel)sender;
             // A selected panel (state 2) keeps its highlight on enter and leave; 1 is hover and 0
             // is plain.
-            if (Convert.ToInt32(TempPan.Panelstate) == 2)
+            if (TempPan.Panelstate == 2)
             {
                 return;
             }
@@ -769,7 +767,7 @@ namespace FenvaRix
         private void PanelMouseEnter(object sender, EventArgs e)
         {
             PlayPanel TempPan = (PlayPanel)sender;
-            if (Convert.ToInt32(TempPan.Panelstate) == 2)
+            if (TempPan.Panelstate == 2)
             {
                 return;
             }
@@ -780,7 +778,7 @@ namespace FenvaRix
         {
             PlayPanel TempPan = (PlayPanel)sender;
             BtnRect = new Rectangle(TempPan.Width - 40, 12, 24, 24);
-            if (Convert.ToInt32(TempPan.Panelstate) == 2)
+            if (TempPan.Panelstate == 2)
             {
                 SolidBrush FilBrush = new SolidBrush(Color.FromArgb(144, 201, 255));
                 e.Graphics.FillRectangle(FilBrush, 0, 0, TempPan.Width, TempPan.Height);
@@ -791,7 +789,7 @@ namespace FenvaRix
                 PanPen.Dispose();
                 ChangeBtnState(TempPan, e);
             }
-            if (Convert.ToInt32(TempPan.Panelstate) == 1)
+            if (TempPan.Panelstate == 1)
             {
                 TextureBrush FilBrush = new TextureBrush(Resources.MouOn);
                 e.Graphics.FillRectangle(FilBrush, 0, 0, TempPan.Width, TempPan.Height);
@@ -801,7 +799,7 @@ namespace FenvaRix
                 PanPen.Dispose();
                 ChangeBtnState(TempPan, e);
             }
-            if (Convert.ToInt32(TempPan.Panelstate) == 0)
+            if (TempPan.Panelstate == 0)
             {
                 SolidBrush FilBrush = new SolidBrush(Color.White);
                 e.Graphics.FillRectangle(FilBrush, 0, 0, TempPan.Width, TempPan.Height);
@@ -1019,10 +1017,10 @@ namespace FenvaRix
             pictureBox1.Image = bmp;
         }
         /// <summary>
-        /// Toggles playback, and stop = true always pauses. A nonzero dz pauses as "finished", so
-        /// the next Play reopens the selected panel from the start instead of resuming.
+        /// Toggles playback, and stop = true always pauses. A nonzero finished pauses the item as
+        /// finished, so the next Play reopens the selected panel from the start instead of resuming.
         /// </summary>
-        public void Play(bool stop = false, int dz = 0)
+        public void Play(bool stop = false, int finished = 0)
         {
             if (ItemCount <= 0)
             {
@@ -1063,7 +1061,7 @@ namespace FenvaRix
                 PlayPan.BtnType = 0;
                 PlayPan.Invalidate();
                 VideoCaptureDLL.VideoCaptureVideoPause();
-                if (dz == 0)
+                if (finished == 0)
                 {
                     PlayPan.IsPlayFini = false;
                 }
@@ -1156,14 +1154,14 @@ namespace FenvaRix
             //此段代码用于获取文件路径的物理地址
             IntPtr FileNamePtr = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(TempPan.Caption);
 
-            string FileExth = Path.GetExtension(TempPan.Caption);//此段代码用于判断文件扩展名；会大至定制方法传递依据
+            string FileExt = Path.GetExtension(TempPan.Caption);//此段代码用于判断文件扩展名；会大至定制方法传递依据
             string[] sArray = { ".jpg", ".png", ".bmp" };
             string[] SA = { ".swf" };
-            if (sArray.Contains(FileExth.ToLower()))
+            if (sArray.Contains(FileExt.ToLower()))
             {
                 playimage = true;
                 ImageSample = 0;
-                VideoCaptureDLL.VideoCaptureSelectSource(4, FileNamePtr);
+                VideoCaptureDLL.VideoCaptureSelectSource(VideoCaptureDLL.IMAGE_SOURCE, FileNamePtr);
                 if (PlayVideoDuration != null)
                 {
                     PlayVideoDuration(PicTime);
@@ -1172,15 +1170,15 @@ namespace FenvaRix
                     timer1.Enabled = true;
                 }
             }
-            else if (SA.Contains(FileExth.ToLower()))
+            else if (SA.Contains(FileExt.ToLower()))
             {
                 playflash = true;
                 playimage = false;
-                VideoCaptureDLL.VideoCaptureSelectSource(3, FileNamePtr);
+                VideoCaptureDLL.VideoCaptureSelectSource(VideoCaptureDLL.FLASH_SOURCE, FileNamePtr);
                 int FlashFrames = VideoCaptureDLL.VideoCaptureFlashGetTotalFrames();//获取SWF帧数
-                // _VideoLong holds frames for Flash and time units for video; timer1_Tick compares
+                // _VideoLength holds frames for Flash and time units for video; timer1_Tick compares
                 // the current position against it. Images use PicTime instead.
-                _VideoLong = FlashFrames;
+                _VideoLength = FlashFrames;
                 if (PlayVideoDuration != null)
                 {
                     PlayVideoDuration(FlashFrames);
@@ -1191,9 +1189,9 @@ namespace FenvaRix
             {
                 playimage = false;
                 playflash = false;
-                VideoCaptureDLL.VideoCaptureSelectSource(2, FileNamePtr);
+                VideoCaptureDLL.VideoCaptureSelectSource(VideoCaptureDLL.VIDEO_SOURCE, FileNamePtr);
                 int VideoSample = (int)VideoCaptureDLL.VideoCaptureGetVideoDuration();//获取视频时间长度；
-                _VideoLong = VideoSample;
+                _VideoLength = VideoSample;
                 if (PlayVideoDuration != null)
                 {
                     PlayVideoDuration(VideoSample);
@@ -1219,7 +1217,7 @@ namespace FenvaRix
                     }
                     // For video this branch only stops the timer at the last unit; VideoEnd is not
                     // called from here.
-                    if (videoSample + 1 == _VideoLong)
+                    if (videoSample + 1 == _VideoLength)
                     {
                         timer1.Enabled = false;
                     }
@@ -1232,7 +1230,7 @@ namespace FenvaRix
                         PlayVideoSample(flashFrames);
                     }
                     // Flash reaching its last frame ends the item through VideoEnd.
-                    if (flashFrames + 1 == _VideoLong)
+                    if (flashFrames + 1 == _VideoLength)
                     {
                         timer1.Enabled = false;
                         VideoEnd();

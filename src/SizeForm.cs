@@ -42,7 +42,7 @@ namespace FenvaRix
 
 		private const int WMSZ_BOTTOMRIGHT = 61448;
 
-		private bool Moudown = false;
+		private bool MouDown = false;
 
 		// Mouse down position
 		private Point ponelP;
@@ -152,8 +152,8 @@ namespace FenvaRix
 		{
 			Form form = (Form)sender;
 			ponelP = e.Location;
-			Moudown = true;
-			if (Moudown)
+			MouDown = true;
+			if (MouDown)
 			{
 				// The drag is handed to Windows: releasing capture, then sending WM_SYSCOMMAND
 				// with SC_SIZE plus a WMSZ_ code (61440 + 1 = 61441 for the left edge) starts the
@@ -210,7 +210,7 @@ namespace FenvaRix
 
 		private void SizeForm_MouseUp(object sender, MouseEventArgs e)
 		{
-			Moudown = false;
+			MouDown = false;
 		}
 
 		private void SizeForm_LocationChanged(object sender, EventArgs e)
