@@ -17,8 +17,8 @@ namespace FenvaRix
         public static string CompanyName;
         public static string RegistName;
         public static string ProductID;
-        public static string ProdectName;
-        public static string PROGRAM_NAME { get { return ProdectName; } }
+        public static string ProductName;
+        public static string PROGRAM_NAME { get { return ProductName; } }
         public static string Version;
         public static string CreateTime;
         public static string VersionType;

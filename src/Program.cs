@@ -32,7 +32,7 @@ namespace FenvaRix
                 // Each product setting is read through GetSysInfor by its TSysInfor key; later
                 // steps use VersionType and PROGRAM_NAME.
                 ParamLists.ProductType = ParamLists.GetSysInfor(ParamLists.TSysInfor.Product_Type);
-                ParamLists.ProdectName = ParamLists.GetSysInfor(ParamLists.TSysInfor.Product_Name);
+                ParamLists.ProductName = ParamLists.GetSysInfor(ParamLists.TSysInfor.Product_Name);
                 ParamLists.ProductID = ParamLists.GetSysInfor(ParamLists.TSysInfor.Product_ID);
                 ParamLists.CompanyID = ParamLists.GetSysInfor(ParamLists.TSysInfor.Vendor_ID);
                 ParamLists.CompanyName = ParamLists.GetSysInfor(ParamLists.TSysInfor.Company_Name);
@@ -56,16 +56,16 @@ namespace FenvaRix
                         // Version is read from /AutoUpdater/Application/Version and the last
                         // update time from /AutoUpdater/Updater/LastUpdateTime.
                         XmlNode xNode = xDoc.SelectSingleNode("/AutoUpdater/Application/Version");
-                        XmlElement earthitem = (XmlElement)xNode;
+                        XmlElement xElement = (XmlElement)xNode;
 
                         //Get current version
-                        ParamLists.Version = earthitem.InnerText;
+                        ParamLists.Version = xElement.InnerText;
 
                         //Get last update time
                         xNode = xDoc.SelectSingleNode("/AutoUpdater/Updater/LastUpdateTime");
-                        earthitem = (XmlElement)xNode;
+                        xElement = (XmlElement)xNode;
                        
-                            ParamLists.CreateTime = earthitem.InnerText;
+                            ParamLists.CreateTime = xElement.InnerText;
                     }
 
              

@@ -21,7 +21,7 @@ namespace FenvaRix.Tests
         public static void ReadSettings()
         {
             ParamLists.VersionType = ParamLists.GetSysInfor(ParamLists.TSysInfor.Version_Type);
-            ParamLists.ProdectName = ParamLists.GetSysInfor(ParamLists.TSysInfor.Product_Name);
+            ParamLists.ProductName = ParamLists.GetSysInfor(ParamLists.TSysInfor.Product_Name);
             ParamLists.ProductPage = ParamLists.GetSysInfor(ParamLists.TSysInfor.Product_Page);
             ParamLists.SupportURL = ParamLists.GetSysInfor(ParamLists.TSysInfor.Support_URL);
         }
