@@ -29,7 +29,7 @@ namespace FenvaRix
                     }
                 }
             }
-            this.MouseDown += new MouseEventHandler(From_MouseDown);
+            this.MouseDown += new MouseEventHandler(Form_MouseDown);
 
             Fun.SetRangFrm(this);
             
@@ -81,14 +81,14 @@ namespace FenvaRix
         {
             this.Close();
         }
-        private void FrequencyVideo_Shown(object sender, System.EventArgs e)
+        private void About_Shown(object sender, System.EventArgs e)
         {
             // Profile_Lab and OutPath_Lab are moved onto MainImg only once the form has been
             // shown.
-            setLabeT(MainImg);
+            SetLabelParent(MainImg);
         }
 
-        private void setLabeT(PictureBox MainImg)
+        private void SetLabelParent(PictureBox MainImg)
         {
             Profile_Lab.Parent = MainImg;
             OutPath_Lab.Parent = MainImg;
@@ -127,12 +127,12 @@ namespace FenvaRix
         {
             if (e.Button == MouseButtons.Right)
             {
-                string ControType = sender.GetType().Name;
+                string ControlType = sender.GetType().Name;
                 string ControlRealInfo = string.Empty;
-                Fun.getControlInfo(ControType, sender, out ControlRealInfo);
+                Fun.getControlInfo(ControlType, sender, out ControlRealInfo);
                 WindowsSendMessage.TAGWINDOWSMESSAGE SendMessage = new WindowsSendMessage.TAGWINDOWSMESSAGE();
                 SendMessage.ControlName = ControlRealInfo;
-                SendMessage.ControlType = ControType;
+                SendMessage.ControlType = ControlType;
                 SendMessage.FormName = this.Text;
                 // The handle is found by window title, so this relies on no other top-level window
                 // sharing the title.
@@ -146,7 +146,7 @@ namespace FenvaRix
         /// Null control name and type mark a right-click on the form itself rather than on a
         /// control.
         /// </summary>
-        private void From_MouseDown(object sender, MouseEventArgs e)
+        private void Form_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
@@ -192,8 +192,7 @@ namespace FenvaRix
                 // fully transparent; other wParam values change nothing.
                 case 5:
                     {
-                        IntPtr wParam = m.WParam;
-                        switch (wParam.ToInt32())
+                        switch (m.WParam.ToInt32())
                         {
                             case 0:
                                 this.timerOpacity.Start();
@@ -474,7 +473,7 @@ namespace FenvaRix
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "About";
             this.Load += new System.EventHandler(this.About_Load);
-            this.Shown += new System.EventHandler(this.FrequencyVideo_Shown);
+            this.Shown += new System.EventHandler(this.About_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.MainImg)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -339,7 +339,7 @@ namespace FenvaRix
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Regist";
             this.Load += new System.EventHandler(this.Regist_Load);
-            this.Click += new System.EventHandler(this.FrequencyVideo_Shown);
+            this.Click += new System.EventHandler(this.Regist_Click);
             ((System.ComponentModel.ISupportInitialize)(this.MainImg)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -40,7 +40,7 @@ namespace FenvaRix
                     }
                 }
             }
-            this.MouseDown += new MouseEventHandler(From_MouseDown);
+            this.MouseDown += new MouseEventHandler(Form_MouseDown);
             #region 多语言
             
             Fun.SetRangFrm(this);
@@ -139,12 +139,12 @@ namespace FenvaRix
 
         }
 
-        private void FrequencyVideo_Shown(object sender, EventArgs e)
+        private void Regist_Click(object sender, EventArgs e)
         {
-            setLabeT(MainImg);
+            SetLabelParent(MainImg);
         }
 
-        private void setLabeT(PictureBox MainImg)
+        private void SetLabelParent(PictureBox MainImg)
         {
             Profile_Lab.Parent = MainImg;
             OutPath_Lab.Parent = MainImg;
@@ -205,7 +205,7 @@ namespace FenvaRix
                 WindowsSendMessage.SendCopyData(WindowsSendMessage.FindWindow(null, "SetSkinMainFrm"), 1900, UtilityHelper.StructToBytes(tempData));
             }
         }
-        private void From_MouseDown(object sender, MouseEventArgs e)
+        private void Form_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
@@ -239,9 +239,7 @@ namespace FenvaRix
             // and a minimize (wParam 1) hides the form again.
             if (m.Msg == 5)
             {
-                IntPtr type = m.WParam;
-
-                switch (type.ToInt32())
+                switch (m.WParam.ToInt32())
                 {
                     case 0:
                         this.timerOpacity.Start();
