@@ -10,7 +10,7 @@ namespace FenvaRix
     public partial class PictureGroup : UserControl
     {
         private List<PicPanel> Panlist = new List<PicPanel>();
-        private int _column = 3; //≈≈¡– ˝
+        private int _column = 3; //排列数
 
         public delegate void ChangPicItemDel(Guid e, Image g);
         public event ChangPicItemDel ChangPicItem;
@@ -23,11 +23,11 @@ namespace FenvaRix
             InitializeComponent();
         }
 
-        public void Add(string FilePath, Guid tempguid,string name, int vet=0)
+        public void Add(string FilePath, Guid tempguid,string name, int IsUser=0)
         {
             // Child positions are relative to the scrolled view, so scrolling back to the origin
             // first keeps the computed Left and Top absolute.
-            this.AutoScrollPosition = new Point(0, 0);//πˆπˆx…œªŸ
+            this.AutoScrollPosition = new Point(0, 0);
 
             // A missing file adds nothing.
             if (!File.Exists(FilePath))
@@ -37,7 +37,7 @@ namespace FenvaRix
             PicPanel pan = new PicPanel();
             pan.Guid = tempguid;
 
-            if (vet!=0)
+            if (IsUser!=0)
             {
                 pan.ContextMenuStrip = this.contextMenuStrip1;
             }
@@ -58,13 +58,13 @@ namespace FenvaRix
             pan.MouseLeave += PanelMouseLeave;
             pan.MouseDown += PanelMouseDown;
 
-            pan.MouseUp += Ca_MouseUp;
-            pan.Click += Ca_DoubleClick;
+            pan.MouseUp += PanelMouseUp;
+            pan.Click += PanelClick;
 
             pan.Paint += PanelPaint;
         }
 
-        private void Ca_DoubleClick(object sender, EventArgs e)
+        private void PanelClick(object sender, EventArgs e)
         {
             PicPanel pan = (PicPanel)sender;
             if (ChangPicItem != null)
@@ -73,7 +73,7 @@ namespace FenvaRix
             }
         }
 
-        private void Ca_MouseUp(object sender, MouseEventArgs e)
+        private void PanelMouseUp(object sender, MouseEventArgs e)
         {
         }
 
@@ -86,7 +86,7 @@ namespace FenvaRix
             Panlist.Clear();
         }
 
-        #region ª≠PicPanel±ﬂøÚ
+        #region 画PicPanel边框
         private void PanelPaint(object sender, PaintEventArgs e)
         {
             
@@ -99,16 +99,16 @@ namespace FenvaRix
             Graphics g = this.CreateGraphics();
             SizeF textSize;
             string dtext = System.IO.Path.GetFileName(System.IO.Path.GetFileNameWithoutExtension(pan.Caption));
-            #region ÷ÿªÊ
+            #region 重绘
             // The selected panel skips the hover and plain fills so only the pressed look below
             // paints it.
             if (pan.MouOn && pan != OldPanel)
             {
                 LinearGradientBrush b = new LinearGradientBrush(rect, ColorTranslator.FromHtml("#e8f1fc"), ColorTranslator.FromHtml("#a4caf9"), LinearGradientMode.Vertical);
-                e.Graphics.FillRectangle(b, rect);//ÃÓ≥‰±≥æ∞
+                e.Graphics.FillRectangle(b, rect);//填充背景
                 b.Dispose();
                 Pen pen = new Pen(Color.FromArgb(95, 139, 180), 1);
-                e.Graphics.DrawRectangle(pen, 0, 0, pan.Width - 1, pan.Height - 1);//ª≠±ﬂøÚ
+                e.Graphics.DrawRectangle(pen, 0, 0, pan.Width - 1, pan.Height - 1);//画边框
                 pen.Dispose();
 
                 blackBrush.Dispose();
@@ -128,10 +128,10 @@ namespace FenvaRix
             if (pan.MouDown)
             {
                 SolidBrush b = new SolidBrush(Color.FromArgb(144, 201, 255));
-                e.Graphics.FillRectangle(b, 0, 0, pan.Width, pan.Height);//ÃÓ≥‰±≥æ∞
+                e.Graphics.FillRectangle(b, 0, 0, pan.Width, pan.Height);//填充背景
                 b.Dispose();
                 Pen pen = new Pen(Color.FromArgb(95, 139, 180), 1);
-                e.Graphics.DrawRectangle(pen, 0, 0, pan.Width - 1, pan.Height - 1);//ª≠±ﬂøÚ
+                e.Graphics.DrawRectangle(pen, 0, 0, pan.Width - 1, pan.Height - 1);//画边框
                 pen.Dispose();
                 
                 blackBrush.Dispose();
@@ -139,7 +139,7 @@ namespace FenvaRix
             }
             #endregion
 
-            #region ±Í«©
+            #region 标签
             textSize = g.MeasureString(dtext, font);
             string text = dtext;
             if (textSize.Width > pan.Width - 8)
@@ -155,14 +155,13 @@ namespace FenvaRix
             }
             g.Dispose();
             // The caption sits below the picture frame, which spans y 4 to 57.
-            Point point = new Point(4, 62);
-            PointF float1 = new PointF(point.X, point.Y);
+            PointF float1 = new PointF(4, 62);
             e.Graphics.DrawString(text, font, blackBrush, float1);
             font.Dispose();
             blackBrush.Dispose();
             #endregion
 
-            #region ªÊ÷∆Õº∆¨
+            #region 绘制图片
             Rectangle picrect = new Rectangle(new Point(4, 4), new Size(71, 53));
             Pen picpen = new Pen(Color.FromArgb(95, 139, 180), 1);
             e.Graphics.DrawRectangle(picpen, picrect);
