@@ -25,7 +25,7 @@ namespace FenvaRix
 		/// <summary>
 		/// Thumb look: 0 normal, 1 hovered, 2 dragged. Paint draws no thumb for any other value.
 		/// </summary>
-		int BtnStrar;
+		int BtnState;
 		int _VideoDuration;
 		int _SampleTime;
 
@@ -185,13 +185,13 @@ namespace FenvaRix
 				Graphics g1 = Graphics.FromImage(midon);
 				textureBrushMid = new TextureBrush(_PlanMidOn);
 				g1.FillRectangle(textureBrushMid, new Rectangle(0, 0, midon.Width, midon.Height));
-				Rectangle r1; r1 = new Rectangle(_PlanLeft.Width, 3, midon.Width, midon.Height);
+				Rectangle r1 = new Rectangle(_PlanLeft.Width, 3, midon.Width, midon.Height);
 				e.Graphics.DrawImage(midon, r1, new Rectangle(0, 0, midon.Width, midon.Height), GraphicsUnit.Pixel);
 				g1.Dispose();
 				midon.Dispose();
 				textureBrushMid.Dispose();
 			}
-			switch (BtnStrar)
+			switch (BtnState)
 			{
 				case 0:
 					// All three thumb images are read with the normal image's size, so they are
@@ -262,11 +262,11 @@ namespace FenvaRix
 		{
 			if (BtnRect.Contains(e.X, e.Y))
 			{
-				BtnStrar = 1;
+				BtnState = 1;
 			}
 			else
 			{
-				BtnStrar = 0;
+				BtnState = 0;
 			}
 
 			if (MouDown)
@@ -278,7 +278,7 @@ namespace FenvaRix
 				if (cPoint.X > (this.Width - _PlanBtnNol.Width)) { cPoint.X = this.Width - _PlanBtnNol.Width; }
 				Size cSize = new Size(BtnRect.Width, BtnRect.Height);
 				BtnRect = new Rectangle(cPoint, cSize);
-				BtnStrar = 2;
+				BtnState = 2;
 
 				if (ValueChang!=null)
 				{
@@ -296,7 +296,7 @@ namespace FenvaRix
 
 		private void PlayProgressBar_MouseLeave(object sender, EventArgs e)
 		{
-			BtnStrar = 0;
+			BtnState = 0;
 			Invalidate();
 		}
 

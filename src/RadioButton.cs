@@ -79,12 +79,12 @@ namespace FenvaRix
 			set { _AutoWidth = value; SetAutoWidth(); Invalidate(); }
 		}
 
-		private string _SetCaption;
+		private string _Caption;
 
 		public string Caption
 		{
-			get { return _SetCaption; }
-			set { _SetCaption = value; SetAutoWidth(); Invalidate(); }
+			get { return _Caption; }
+			set { _Caption = value; SetAutoWidth(); Invalidate(); }
 		}
 
 		private void SetAutoWidth()
@@ -92,7 +92,7 @@ namespace FenvaRix
 			if (AutoWidth)
 			{
 				Graphics cGraphics = this.CreateGraphics();
-				SizeF cStrSize = cGraphics.MeasureString(_SetCaption, this.Font);
+				SizeF cStrSize = cGraphics.MeasureString(_Caption, this.Font);
 				// Width fits the caption plus room for the 16-pixel box: a 60.4-pixel caption
 				// gives 60 + 15 + 9 = 84.
 				this.Width = Convert.ToInt32(cStrSize.Width) + 15 + 9;
@@ -122,7 +122,7 @@ namespace FenvaRix
 		/// Sets every other RadioButton in the same parent to the opposite of this one, which after
 		/// a click means unchecked. Parent must be set.
 		/// </summary>
-		private void setLPanl()
+		private void SetSiblings()
 		{
 			for (int i = 0; i < this.Parent.Controls.Count; i++)
 			{
@@ -171,7 +171,7 @@ namespace FenvaRix
 			if (Checked) { return; }
 			Checked = true;
 			// Siblings are cleared before ChangCheck fires, so handlers see the final group state.
-			setLPanl();
+			SetSiblings();
 			Invalidate();
 			if (ChangCheck != null)
 			{
