@@ -45,7 +45,7 @@ namespace FenvaRix
 		private bool MouDown = false;
 
 		// Mouse down position
-		private Point ponelP;
+		private Point DownPoint;
 
 		private Rectangle TopRect = new Rectangle(0, 0, 10, 5);
 
@@ -53,9 +53,9 @@ namespace FenvaRix
 
 		private Rectangle RightTopRect = new Rectangle(5, 0, 5, 5);
 
-		private Rectangle LeftBottonRect = new Rectangle(0, 0, 5, 5);
+		private Rectangle LeftBottomRect = new Rectangle(0, 0, 5, 5);
 
-		private Rectangle RightBottonRect = new Rectangle(5, 0, 5, 5);
+		private Rectangle RightBottomRect = new Rectangle(5, 0, 5, 5);
 
 		private Rectangle LeftRect = new Rectangle(0, 5, 3, 0);
 
@@ -65,15 +65,15 @@ namespace FenvaRix
 
 		private Rectangle RightRectL = new Rectangle(0, 5, 3, 0);
 
-		private Rectangle BottonRect = new Rectangle(5, 0, 5, 3);
+		private Rectangle BottomRect = new Rectangle(5, 0, 5, 3);
 
-		private Rectangle BottonRectL = new Rectangle(5, 0, 5, 3);
-		private bool _cy;
+		private Rectangle BottomRectL = new Rectangle(5, 0, 5, 3);
+		private bool _DisplayOnly;
 
 		private IContainer components = null;
-		public bool cy {
-			get { return _cy; }
-			set { _cy = value; }
+		public bool DisplayOnly {
+			get { return _DisplayOnly; }
+			set { _DisplayOnly = value; }
 		}
 
 		[DllImport("user32.dll")]
@@ -88,16 +88,16 @@ namespace FenvaRix
 		}
 
 		/// <summary>
-		/// When b is true the frame is display-only: the main window is never told about moves or
-		/// resizes, and the designer size is kept.
+		/// A display-only frame (displayOnly true) never tells the main window about moves or
+		/// resizes, and keeps the designer size.
 		/// </summary>
-		public SizeForm(MainFrm parent, bool b = false)
+		public SizeForm(MainFrm parent, bool displayOnly = false)
 		{
 			InitializeComponent();
-			cy = b;
+			DisplayOnly = displayOnly;
 			TopMost = true;
 			ShowInTaskbar = false;
-			if (!b)
+			if (!displayOnly)
 			{
 				Width = 480;
 				Height = 480;
@@ -122,17 +122,17 @@ namespace FenvaRix
 			// Order matters: each later match overrides the cursor, so the inner bands and the top
 			// edge always end up as SizeAll (move) rather than resize.
 			Form form = (Form)sender;
-			if (LeftTopRect.Contains(e.Location) || RightBottonRect.Contains(e.Location))
+			if (LeftTopRect.Contains(e.Location) || RightBottomRect.Contains(e.Location))
 			{
 				form.Cursor = Cursors.SizeNWSE;
 			}
 
-			if (RightTopRect.Contains(e.Location) || LeftBottonRect.Contains(e.Location))
+			if (RightTopRect.Contains(e.Location) || LeftBottomRect.Contains(e.Location))
 			{
 				form.Cursor = Cursors.SizeNESW;
 			}
 
-			if (BottonRect.Contains(e.Location))
+			if (BottomRect.Contains(e.Location))
 			{
 				form.Cursor = Cursors.SizeNS;
 			}
@@ -142,7 +142,7 @@ namespace FenvaRix
 				form.Cursor = Cursors.SizeWE;
 			}
 
-			if (TopRect.Contains(e.Location) || LeftRectL.Contains(e.Location) || RightRectL.Contains(e.Location) || BottonRectL.Contains(e.Location))
+			if (TopRect.Contains(e.Location) || LeftRectL.Contains(e.Location) || RightRectL.Contains(e.Location) || BottomRectL.Contains(e.Location))
 			{
 				form.Cursor = Cursors.SizeAll;
 			}
@@ -151,59 +151,59 @@ namespace FenvaRix
 		private void SizeForm_MouseDown(object sender, MouseEventArgs e)
 		{
 			Form form = (Form)sender;
-			ponelP = e.Location;
+			DownPoint = e.Location;
 			MouDown = true;
 			if (MouDown)
 			{
 				// The drag is handed to Windows: releasing capture, then sending WM_SYSCOMMAND
-				// with SC_SIZE plus a WMSZ_ code (61440 + 1 = 61441 for the left edge) starts the
-				// system's own resize loop. 61458 is SC_MOVE + HTCAPTION (61456 + 2).
+				// with a WMSZ_ code (SC_SIZE plus the edge) starts the system's own resize loop,
+				// and with SC_MOVE + HTCAPTION its move loop.
 				if (form.Cursor == Cursors.SizeAll)
 				{
 					ReleaseCapture();
-					SendMessage(base.Handle, 274, 61458, 0);
+					SendMessage(base.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
 				}
 
 				if (LeftRect.Contains(e.Location))
 				{
 					ReleaseCapture();
-					SendMessage(base.Handle, 274, 61441, 0);
+					SendMessage(base.Handle, WM_SYSCOMMAND, WMSZ_LEFT, 0);
 				}
 
 				if (RightRect.Contains(e.Location))
 				{
 					ReleaseCapture();
-					SendMessage(base.Handle, 274, 61442, 0);
+					SendMessage(base.Handle, WM_SYSCOMMAND, WMSZ_RIGHT, 0);
 				}
 
-				if (BottonRect.Contains(e.Location))
+				if (BottomRect.Contains(e.Location))
 				{
 					ReleaseCapture();
-					SendMessage(base.Handle, 274, 61446, 0);
+					SendMessage(base.Handle, WM_SYSCOMMAND, WMSZ_BOTTOM, 0);
 				}
 
 				if (LeftTopRect.Contains(e.Location))
 				{
 					ReleaseCapture();
-					SendMessage(base.Handle, 274, 61444, 0);
+					SendMessage(base.Handle, WM_SYSCOMMAND, WMSZ_TOPLEFT, 0);
 				}
 
 				if (RightTopRect.Contains(e.Location))
 				{
 					ReleaseCapture();
-					SendMessage(base.Handle, 274, 61445, 0);
+					SendMessage(base.Handle, WM_SYSCOMMAND, WMSZ_TOPRIGHT, 0);
 				}
 
-				if (LeftBottonRect.Contains(e.Location))
+				if (LeftBottomRect.Contains(e.Location))
 				{
 					ReleaseCapture();
-					SendMessage(base.Handle, 274, 61447, 0);
+					SendMessage(base.Handle, WM_SYSCOMMAND, WMSZ_BOTTOMLEFT, 0);
 				}
 
-				if (RightBottonRect.Contains(e.Location))
+				if (RightBottomRect.Contains(e.Location))
 				{
 					ReleaseCapture();
-					SendMessage(base.Handle, 274, 61448, 0);
+					SendMessage(base.Handle, WM_SYSCOMMAND, WMSZ_BOTTOMRIGHT, 0);
 				}
 			}
 		}
@@ -215,7 +215,7 @@ namespace FenvaRix
 
 		private void SizeForm_LocationChanged(object sender, EventArgs e)
 		{
-			if (!cy)
+			if (!DisplayOnly)
 			{
 				MainFrm.playdeskrect(Bounds);
 			}
@@ -229,20 +229,19 @@ namespace FenvaRix
 			TopRect = new Rectangle(5, 0, form.Width - 10, 5);
 			LeftTopRect = new Rectangle(0, 0, 5, 5);
 			RightTopRect = new Rectangle(form.Width - 5, 0, 5, 5);
-			LeftBottonRect = new Rectangle(0, form.Height - 5, 5, 5);
-			RightBottonRect = new Rectangle(form.Width - 5, form.Height - 5, 5, 5);
+			LeftBottomRect = new Rectangle(0, form.Height - 5, 5, 5);
+			RightBottomRect = new Rectangle(form.Width - 5, form.Height - 5, 5, 5);
 			LeftRect = new Rectangle(0, 5, 3, form.Height - 10);
 			RightRect = new Rectangle(form.Width - 3, 5, 3, form.Height - 10);
 			LeftRectL = new Rectangle(3, 5, 2, form.Height - 10);
 			RightRectL = new Rectangle(form.Width - 5, 5, 2, form.Height - 10);
-			BottonRect = new Rectangle(5, form.Height - 3, form.Width - 10, 3);
-			BottonRectL = new Rectangle(5, form.Height - 5, form.Width - 10, 2);
+			BottomRect = new Rectangle(5, form.Height - 3, form.Width - 10, 3);
+			BottomRectL = new Rectangle(5, form.Height - 5, form.Width - 10, 2);
 			// Redraws the border at the new edges.
 			Refresh();
-			if (!cy)
+			if (!DisplayOnly)
 			{
-				Rectangle rect = Bounds;
-				MainFrm.playdeskrect(rect);
+				MainFrm.playdeskrect(Bounds);
 			}
 		}
 
@@ -253,14 +252,14 @@ namespace FenvaRix
 			TopRect = new Rectangle(5, 0, form.Width - 10, 5);
 			LeftTopRect = new Rectangle(0, 0, 5, 5);
 			RightTopRect = new Rectangle(form.Width - 5, 0, 5, 5);
-			LeftBottonRect = new Rectangle(0, form.Height - 5, 5, 5);
-			RightBottonRect = new Rectangle(form.Width - 5, form.Height - 5, 5, 5);
+			LeftBottomRect = new Rectangle(0, form.Height - 5, 5, 5);
+			RightBottomRect = new Rectangle(form.Width - 5, form.Height - 5, 5, 5);
 			LeftRect = new Rectangle(0, 5, 3, form.Height - 10);
 			RightRect = new Rectangle(form.Width - 3, 5, 3, form.Height - 10);
 			LeftRectL = new Rectangle(3, 5, 2, form.Height - 10);
 			RightRectL = new Rectangle(form.Width - 5, 5, 2, form.Height - 10);
-			BottonRect = new Rectangle(5, form.Height - 3, form.Width - 10, 3);
-			BottonRectL = new Rectangle(5, form.Height - 5, form.Width - 10, 2);
+			BottomRect = new Rectangle(5, form.Height - 3, form.Width - 10, 3);
+			BottomRectL = new Rectangle(5, form.Height - 5, form.Width - 10, 2);
 			Refresh();
 		}
 
