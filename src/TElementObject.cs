@@ -37,7 +37,7 @@ namespace FenvaRix
             public Color GridLineColor;
             public int StyleId;
         };
-        private RElement ParElementDefult = new RElement();
+        private RElement ParElementDefault = new RElement();
 
 
         private XmlNodeList NodeList;
@@ -60,7 +60,7 @@ namespace FenvaRix
         private RElementStyle ElementStyle;
         private RElementFont ElementFont;
 
-        private bool ElementVisable;
+        private bool ElementVisible;
         private bool ElementEnable;
         private int PicGetTag;
         private int ElementPicType;
@@ -77,7 +77,7 @@ namespace FenvaRix
 
 
 
-        private const string LangNameTital = "I18n_";
+        private const string LangNamePrefix = "I18n_";
 
         public TElementObject()
         {
@@ -131,16 +131,16 @@ namespace FenvaRix
             for (int i = 0; i < 3; i++)
             {
                 XmlElement nodeP0 = (XmlElement)listNP.Item(i);
-                int IndeElement = Convert.ToInt32(nodeP0.GetAttribute("Id"));
-                if ((IndeElement < 4) && (IndeElement > 0))
+                int PicId = Convert.ToInt32(nodeP0.GetAttribute("Id"));
+                if ((PicId < 4) && (PicId > 0))
                 {
                     PicPathStr[i] = StrTemp + nodeP0.GetAttribute("path");
                     // Id 2 is the language-dependent sheet. When a language is set, its path
                     // becomes "I18n_" + language + "." + Type in the skin folder, and the path
                     // attribute is ignored; with none set, the path attribute is used.
-                    if ((IndeElement == 2) && !string.IsNullOrEmpty(CurrLangStr))
+                    if ((PicId == 2) && !string.IsNullOrEmpty(CurrLangStr))
                     {
-                        PicPathStr[i] = StrTemp + LangNameTital + CurrLangStr + "." + nodeP0.GetAttribute("Type");
+                        PicPathStr[i] = StrTemp + LangNamePrefix + CurrLangStr + "." + nodeP0.GetAttribute("Type");
                     }
                 }
             }
@@ -172,7 +172,7 @@ namespace FenvaRix
             
             foreach (Control ele in FCurrentFrm.Controls)
             {
-                SetConSkinPro(ele, ParElementDefult);
+                SetConSkinPro(ele, ParElementDefault);
             }
             FreeEvery();
 
@@ -183,7 +183,7 @@ namespace FenvaRix
         /// Only controls whose Name matches a FileS entry are changed. Panels pass the same
         /// handling to their children, so nested controls are skinned too.
         /// </summary>
-        private void SetConSkinPro(Control control, RElement ParElementDefult)
+        private void SetConSkinPro(Control control, RElement ParElementDefault)
         {
             if (control is PlayPicTimeSet)
             {
@@ -191,14 +191,14 @@ namespace FenvaRix
             }
             XmlNode SelNode;
             SelNode = GetSelXmlN(control.Name);
-            if (Object.Equals(SelNode, null))
+            if (SelNode == null)
             {
                 // A panel with no entry of its own still passes the handling to its children.
                 if (control is Panel)
                 {
                     for (int i = 0; i <= control.Controls.Count - 1; i++)
                     {
-                        SetConSkinPro(control.Controls[i], ParElementDefult);
+                        SetConSkinPro(control.Controls[i], ParElementDefault);
                     }
                 }
                 return;
@@ -218,7 +218,7 @@ namespace FenvaRix
             }
 
             control.Enabled = ElementEnable;
-            control.Visible = ElementVisable;
+            control.Visible = ElementVisible;
             SetConFontPro(control);
 
             if (control is XuImageButton)
@@ -230,18 +230,18 @@ namespace FenvaRix
                     return;
                 }
                 XuImageButton TempControl = (XuImageButton)control;
-                TempControl.MouNormal = GetPicBmp(0, EImage);
-                TempControl.MouMouseOn = GetPicBmp(1, EImage);
-                TempControl.MouMouseDown = GetPicBmp(2, EImage);
-                TempControl.MouDisabled = GetPicBmp(3, EImage);
+                TempControl.MouNormal = GetPicBmp(ENormal, EImage);
+                TempControl.MouMouseOn = GetPicBmp(EMouseHover, EImage);
+                TempControl.MouMouseDown = GetPicBmp(EMouseDown, EImage);
+                TempControl.MouDisabled = GetPicBmp(EDisabled, EImage);
 
                 // Style 2 buttons take a second set of state images from the PicBarPos region.
                 if (ElementStyle.StyleId == 2)
                 {
-                    TempControl.MouNormalB = GetPicBmp(0, EImageR);
-                    TempControl.MouMouseOnB = GetPicBmp(1, EImageR);
-                    TempControl.MouMouseDownB = GetPicBmp(2, EImageR);
-                    TempControl.MouDisabledB = GetPicBmp(3, EImageR);
+                    TempControl.MouNormalB = GetPicBmp(ENormal, EImageR);
+                    TempControl.MouMouseOnB = GetPicBmp(EMouseHover, EImageR);
+                    TempControl.MouMouseDownB = GetPicBmp(EMouseDown, EImageR);
+                    TempControl.MouDisabledB = GetPicBmp(EDisabled, EImageR);
                 }
             }
             if (control is PictureBox)
@@ -267,7 +267,7 @@ namespace FenvaRix
 
                 for (int i = 0; i <= TempControlP.Controls.Count - 1; i++)
                 {
-                    SetConSkinPro(TempControlP.Controls[i], ParElementDefult);
+                    SetConSkinPro(TempControlP.Controls[i], ParElementDefault);
                 }
             }
 
@@ -278,10 +278,10 @@ namespace FenvaRix
                     return;
                 }
                 RadioButton TempControl = (RadioButton)control;
-                TempControl.CheckOnNormal = GetPicBmp(0, EImage);
-                TempControl.CheckOnMouseOn = GetPicBmp(1, EImage);
-                TempControl.CheckOnMouseDown = GetPicBmp(2, EImage);
-                TempControl.CheckOnDisabled = GetPicBmp(3, EImage);
+                TempControl.CheckOnNormal = GetPicBmp(ENormal, EImage);
+                TempControl.CheckOnMouseOn = GetPicBmp(EMouseHover, EImage);
+                TempControl.CheckOnMouseDown = GetPicBmp(EMouseDown, EImage);
+                TempControl.CheckOnDisabled = GetPicBmp(EDisabled, EImage);
             }
 
             if (control is PlayProgressBar)
@@ -330,7 +330,7 @@ namespace FenvaRix
             TempBitmap.Dispose();
             Bitmap tep2 = new Bitmap(tep1);
             tep1.Dispose();
-            return (Image)tep2;
+            return tep2;
         }
 
         /// <summary>
@@ -338,41 +338,41 @@ namespace FenvaRix
         /// holds four equal frames. With a nonzero PicGetTag the frames are stacked vertically,
         /// otherwise they sit side by side.
         /// </summary>
-        private Bitmap GetPicBmp(int ENormal, RElement Eimage)
+        private Bitmap GetPicBmp(int State, RElement Eimage)
         {
             Bitmap TempBitmap;
 
             TempBitmap = new Bitmap(PicArray[ElementPicType - 1]);
 
-            int EPicHeight = 0;
+            int FrameSize = 0;
             if (Convert.ToBoolean(PicGetTag))
             {
                 // For example, a region 80 high gives frames 20 high, and state 2 starts at Top +
                 // 40. If the height does not divide by 4, the control's own height is used as the
                 // frame size.
-                if ((Eimage.Height % 4) == 0)
+                if ((Eimage.Height % BtnShowStatCount) == 0)
                 {
-                    EPicHeight = Eimage.Height / 4;
+                    FrameSize = Eimage.Height / BtnShowStatCount;
                 }
                 else
                 {
-                    EPicHeight = ElementPos.Height;
+                    FrameSize = ElementPos.Height;
                 }
-                return new Bitmap(KiCut(TempBitmap, Eimage.left, Eimage.Top + ENormal * (EPicHeight), Eimage.Width, EPicHeight));
+                return new Bitmap(KiCut(TempBitmap, Eimage.left, Eimage.Top + State * (FrameSize), Eimage.Width, FrameSize));
             }
             else
             {
                 // The same rule applies across: a width of 120 gives frames 40 wide, and state 1
                 // starts at left + 40.
-                if ((Eimage.Width % 4) == 0)
+                if ((Eimage.Width % BtnShowStatCount) == 0)
                 {
-                    EPicHeight = Eimage.Width / 4;
+                    FrameSize = Eimage.Width / BtnShowStatCount;
                 }
                 else
                 {
-                    EPicHeight = ElementPos.Width;
+                    FrameSize = ElementPos.Width;
                 }
-                return new Bitmap(KiCut(TempBitmap, Eimage.left + ENormal * (EPicHeight), Eimage.Top, EPicHeight, Eimage.Height));
+                return new Bitmap(KiCut(TempBitmap, Eimage.left + State * (FrameSize), Eimage.Top, FrameSize, Eimage.Height));
             }
         }
 
@@ -458,7 +458,7 @@ namespace FenvaRix
                 }
                 if (TempString == "Visible")
                 {
-                    ElementVisable = Convert.ToBoolean(nodeP0.InnerText);
+                    ElementVisible = Convert.ToBoolean(nodeP0.InnerText);
                     continue;
                 }
                 if (TempString == ("Left"))
@@ -699,7 +699,7 @@ namespace FenvaRix
                 ElementStyle.GridLineColor = System.Drawing.Color.Black;
                 ElementStyle.StyleId = 0;
 
-                ElementVisable = false;
+                ElementVisible = false;
                 ElementEnable = false;
                 ElementPicType = 0;
                 PicGetTag = 0;
