@@ -39,13 +39,13 @@ namespace FenvaRix
             }
             // The region is built from the form's current Width and Height, so it has to run after
             // the resize above; otherwise the clipped outline would follow the old size.
-            CarentRgn(sender);
+            CutFrmRgn(sender);
         }
         /// <summary>
         /// 剪切窗体边框
         /// </summary>
         /// <param name="sender"></param>
-        public static void CarentRgn(Form sender)
+        public static void CutFrmRgn(Form sender)
         {
             List<Point> PointList   = new List<Point>();
             int	X                   = sender.Width;
@@ -240,7 +240,6 @@ namespace FenvaRix
             if (control is RadioButton)
             {
                 string Key              = SelIDStr + "Caption";
-                langList.IndexOf(Key);
                 if (langList.IndexOf(Key) >= 0)
                 {
                     RadioButton sender  = (RadioButton)control;

@@ -211,9 +211,9 @@ namespace FenvaRix
         public struct ListItem
         {
             /// <summary>
-            /// Ten pointer slots, one per language, matching LANGCOUNT.
+            /// One pointer slot per language.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10, ArraySubType = UnmanagedType.SysUInt)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = LANGCOUNT, ArraySubType = UnmanagedType.SysUInt)]
             public IntPtr[] m_strName;
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 512)]
             public string m_strValue;
@@ -424,9 +424,9 @@ namespace FenvaRix
             public int readyOnly;
             public int displayType;
             public int valueType;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10, ArraySubType = UnmanagedType.SysUInt)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = LANGCOUNT, ArraySubType = UnmanagedType.SysUInt)]
             public IntPtr[] label;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10, ArraySubType = UnmanagedType.SysUInt)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = LANGCOUNT, ArraySubType = UnmanagedType.SysUInt)]
             public IntPtr[] desc;
             public IntPtr listItems;               //tagListItem * */
             public int listItemNum;
@@ -446,13 +446,13 @@ namespace FenvaRix
             public string name;
             public int langCount;
             /// <summary>
-            /// langCount tells how many of these ten per-language pointer slots are filled.
+            /// langCount tells how many of these per-language pointer slots are filled.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10, ArraySubType = UnmanagedType.SysUInt)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = LANGCOUNT, ArraySubType = UnmanagedType.SysUInt)]
             public IntPtr[] langName;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10, ArraySubType = UnmanagedType.SysUInt)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = LANGCOUNT, ArraySubType = UnmanagedType.SysUInt)]
             public IntPtr[] displayName;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10, ArraySubType = UnmanagedType.SysUInt)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = LANGCOUNT, ArraySubType = UnmanagedType.SysUInt)]
             public IntPtr[] desc;
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)]
             public string format;
@@ -462,7 +462,7 @@ namespace FenvaRix
             public int type;
             public int device;
             public int groupId;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10, ArraySubType = UnmanagedType.SysUInt)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = LANGCOUNT, ArraySubType = UnmanagedType.SysUInt)]
             public IntPtr[] groupName;
             public IntPtr configItems;       //ConfigItems
             public int configItemsNum;
@@ -475,7 +475,7 @@ namespace FenvaRix
         public const int TTS_INPUT = 21;
         public const int TTS_CHECKBOX = 22;
         /// <summary>
-        /// Matches the SizeConst of 10 used by the per-language pointer arrays above.
+        /// The number of slots in the per-language pointer arrays above.
         /// </summary>
         public const int LANGCOUNT = 10;
         public const int LISTCOUNT = 20;
@@ -542,7 +542,7 @@ namespace FenvaRix
         /// <param name="bytes"></param>
         /// <param name="type"></param>
         /// <returns></returns>
-        public static object BytesToStuct(byte[] bytes, Type type)
+        public static object BytesToStruct(byte[] bytes, Type type)
         {
             //得到结构体的大小
             int size = Marshal.SizeOf(type);
