@@ -11,7 +11,7 @@ namespace FenvaRix
         private Int32 M_ItemCount;
         private bool MouDown;
         public delegate void OnClickDel(object sender, Int32 e, string Caption);
-        OnClickDel f;
+        OnClickDel selClickHandler;
         private System.ComponentModel.IContainer components;
         public uint SelClassID
         {
@@ -26,8 +26,8 @@ namespace FenvaRix
 
         public event OnClickDel SelClick
         {
-            add {f = f + value;}
-            remove {f = f - value;}
+            add {selClickHandler = selClickHandler + value;}
+            remove {selClickHandler = selClickHandler - value;}
         }
 
         public Int32 ItemCount
@@ -56,7 +56,6 @@ namespace FenvaRix
             DouPanel.MouseDown += PanelMouseDown;
             DouPanel.MouseUp += PanelMouseUp;
             DouPanel.MouseMove += PanelMouseMove;
-            DouPanel.Caption = Caption;
             DouPanel.Panelstate = 2;
             DouPanel.Paint += PanelPaint;
             DouPanel.Resize += PanelResize;
@@ -67,16 +66,16 @@ namespace FenvaRix
             // Each new item is selected, with or without a subscriber; an attached handler is
             // notified at once.
             SelClassID = DouPanel.ClassID;
-            if (f != null)
+            if (selClickHandler != null)
             {
                 // A ClassID above Int32.MaxValue arrives negative under the default unchecked
                 // cast, e.g. 4294967295 becomes -1.
-                f.Invoke(DouPanel, (Int32)DouPanel.ClassID, DouPanel.Caption);
+                selClickHandler.Invoke(DouPanel, (Int32)DouPanel.ClassID, DouPanel.Caption);
             }
             ItemCount = ItemCount + 1;
             // Each new item becomes the selected one, so the previous selection is drawn back to
             // normal.
-            if (!(OldPanel == null))
+            if (OldPanel != null)
             {
                 OldPanel.Panelstate = 0;
                 OldPanel.Invalidate();
@@ -112,7 +111,7 @@ namespace FenvaRix
         private void PanelMouseDown(object sender, System.EventArgs e)
         {
             DouPanel DouPanel = (DouPanel)sender;
-            if (!(OldPanel == null))
+            if (OldPanel != null)
             {
                 OldPanel.Panelstate = 0;
                 OldPanel.Invalidate();
@@ -143,10 +142,10 @@ namespace FenvaRix
             DouPanel DouPanel = (DouPanel)sender;
             MouDown = false;
             // SelClassID is updated only when someone is listening.
-            if (f != null)
+            if (selClickHandler != null)
             {
                 SelClassID = DouPanel.ClassID;
-                f.Invoke(DouPanel, (Int32)DouPanel.ClassID, DouPanel.Caption);
+                selClickHandler.Invoke(DouPanel, (Int32)DouPanel.ClassID, DouPanel.Caption);
             }
             DouPanel.Invalidate();
             ScrollControlIntoView(DouPanel);
@@ -157,7 +156,7 @@ namespace FenvaRix
             DouPanel DouPanel = (DouPanel)sender;
             // Panelstate 0 is normal, 1 is hover and 2 is selected. Hover changes leave the
             // selected item's highlight untouched.
-            if (Convert.ToInt32(DouPanel.Panelstate) == 2)
+            if (DouPanel.Panelstate == 2)
             {
                 return;
             }
@@ -168,7 +167,7 @@ namespace FenvaRix
         private void PanelMouseEnter(object sender, System.EventArgs e)
         {
             DouPanel DouPanel = (DouPanel)sender;
-            if (Convert.ToInt32(DouPanel.Panelstate) == 2)
+            if (DouPanel.Panelstate == 2)
             {
                 return;
             }
@@ -179,7 +178,7 @@ namespace FenvaRix
         private void PanelPaint(object sender, PaintEventArgs e)
         {
             DouPanel DouPanel = (DouPanel)sender;
-            if (Convert.ToInt32(DouPanel.Panelstate) == 2)
+            if (DouPanel.Panelstate == 2)
             {
                 SolidBrush brush = new SolidBrush(Color.FromArgb(144, 201, 255));
                 e.Graphics.FillRectangle(brush, 0, 0, DouPanel.Width, DouPanel.Height);
@@ -190,7 +189,7 @@ namespace FenvaRix
                 e.Graphics.DrawRectangle(pen, 0, 0, (DouPanel.Width - 1), (DouPanel.Height - 1));
                 pen.Dispose();
             }
-            else if (Convert.ToInt32(DouPanel.Panelstate) == 1)
+            else if (DouPanel.Panelstate == 1)
             {
                 TextureBrush brush = new TextureBrush(Properties.Resources.MouOnF);
                 e.Graphics.FillRectangle(brush, 0, 0, DouPanel.Width, DouPanel.Height);
@@ -199,7 +198,7 @@ namespace FenvaRix
                 e.Graphics.DrawRectangle(pen, 0, 0, (DouPanel.Width - 1), (DouPanel.Height - 1));
                 pen.Dispose();
             }
-            if (Convert.ToInt32(DouPanel.Panelstate) == 0)
+            if (DouPanel.Panelstate == 0)
             {
                 SolidBrush brush = new SolidBrush(Color.White);
                 e.Graphics.FillRectangle(brush, 0, 0, DouPanel.Width, DouPanel.Height);
@@ -209,11 +208,11 @@ namespace FenvaRix
             Font font = new Font("Microsoft Sans Serif", 8);
 			SolidBrush brush2 = new SolidBrush(Color.Black);
             // x = 33 starts the caption just right of the 30-pixel thumbnail drawn at x = 3.
-            PointF point = new PointF((float)(33), (float)(9));
+            PointF point = new PointF(33, 9);
             e.Graphics.DrawString(DouPanel.Caption, font, brush2, point);
             font.Dispose();
             brush2.Dispose();
-            if (!(DouPanel.Thumbnail == null))
+            if (DouPanel.Thumbnail != null)
             {
                 e.Graphics.DrawImage(DouPanel.Thumbnail, 3, 4, 30, 25);
                 Pen pen2 = new Pen(Color.FromArgb(211, 119, 0), 1);

@@ -532,7 +532,7 @@ namespace FenvaRix
             DouPanel c = (DouPanel)sender;
 
             //选中状态
-            if (Convert.ToInt32(c.Panelstate) == 2) return;
+            if (c.Panelstate == 2) return;
 
             //正常状态
             c.Panelstate = 0;
@@ -548,7 +548,7 @@ namespace FenvaRix
             DouPanel c = (DouPanel)sender;
 
             //选中状态
-            if (Convert.ToInt32(c.Panelstate) == 2) return;
+            if (c.Panelstate == 2) return;
 
             //鼠标在上面
             c.Panelstate = 1;
@@ -569,7 +569,7 @@ namespace FenvaRix
             SaveRect = new Rectangle(c.Width - 108, 5, 24, 24);
 
 
-            if (Convert.ToInt32(c.Panelstate) == 2)
+            if (c.Panelstate == 2)
             {
                 SolidBrush BackBrush = new SolidBrush(Color.FromArgb(144, 201, 255));
                 e.Graphics.FillRectangle(BackBrush, 0, 0, c.Width, c.Height);
@@ -584,7 +584,7 @@ namespace FenvaRix
                 ChangeBtnState(c, e);
             }
 
-            else if (Convert.ToInt32(c.Panelstate) == 1)//鼠标在控件范围内
+            else if (c.Panelstate == 1)//鼠标在控件范围内
             {
 
                 //随便给个背景
@@ -599,7 +599,7 @@ namespace FenvaRix
 
                 ChangeBtnState(c, e);
             }
-            if (Convert.ToInt32(c.Panelstate) == 0)//鼠标在控件范围外
+            if (c.Panelstate == 0)//鼠标在控件范围外
             {
 
                 SolidBrush BackBrush = new SolidBrush(Color.White);
@@ -692,12 +692,12 @@ namespace FenvaRix
 
 
         //是否已经存在该滤镜
-        internal bool ContainEff(VideoEffect.CVideoEffectTemplate TempEfect)
+        internal bool ContainEff(VideoEffect.CVideoEffectTemplate TempEffect)
         {
             foreach (DouPanel TempPan in this.Controls)
             {
                 // Matches by class ID, so two rows of the same effect type count as present.
-                if (TempPan.EffTemp.m_ClsID == TempEfect.m_ClsID) return true;
+                if (TempPan.EffTemp.m_ClsID == TempEffect.m_ClsID) return true;
 
             }
             return false;
