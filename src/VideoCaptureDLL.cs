@@ -161,16 +161,16 @@ namespace FenvaRix
             // string, not UTF-16.
             byte[] byteData = Encoding.Default.GetBytes(strData);
             // One extra byte is reserved for the terminating zero.
-            IntPtr tmpWideChar = Marshal.AllocHGlobal(byteData.Length + 1);
+            IntPtr tmpPtr = Marshal.AllocHGlobal(byteData.Length + 1);
 
             byte[] tmpByte = new byte[byteData.Length + 1];
 
             // The zero buffer is written first, so the final byte stays zero after the string
             // bytes are copied over the start. The caller owns the block and must release it with
             // Marshal.FreeHGlobal.
-            Marshal.Copy(tmpByte, 0, tmpWideChar, tmpByte.Length);
-            Marshal.Copy(byteData, 0, tmpWideChar, byteData.Length);
-            return tmpWideChar;
+            Marshal.Copy(tmpByte, 0, tmpPtr, tmpByte.Length);
+            Marshal.Copy(byteData, 0, tmpPtr, byteData.Length);
+            return tmpPtr;
         }
 
         /// <summary>
@@ -179,11 +179,11 @@ namespace FenvaRix
         /// </summary>
         public static IntPtr mallocIntptr(int length)
         {
-            IntPtr tmpWideChar = Marshal.AllocHGlobal(length + 1);
+            IntPtr tmpPtr = Marshal.AllocHGlobal(length + 1);
             byte[] tmpByte = new byte[length + 1];
-            Marshal.Copy(tmpByte, 0, tmpWideChar, tmpByte.Length);
-            Marshal.Copy(tmpByte, 0, tmpWideChar, length);
-            return tmpWideChar;
+            Marshal.Copy(tmpByte, 0, tmpPtr, tmpByte.Length);
+            Marshal.Copy(tmpByte, 0, tmpPtr, length);
+            return tmpPtr;
         }
 
         public struct DESKTOP
